@@ -1,0 +1,120 @@
+using C2P_Data;
+using CyraVo;
+using CyraVo.logger;
+using CyraVo.memLayer;
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace C2P.WebUserControls
+{
+    public partial class mod_Cost2Plant : CyraVo.UserControl
+    {
+        protected void Page_Load()
+        {
+
+        }
+
+
+
+
+        protected void lbtNew_Click(object sender, EventArgs e)
+        {
+            creaNuovo();
+        }
+
+        public int pageSize
+        {
+            get
+            {
+                return grView.PageSize;
+            }
+            set
+            {
+                grView.PageSize = value;
+            }
+        }
+
+        /// <summary>
+        /// Header link texts are translated after binding; cells without a LinkButton throw on the
+        /// cast and are skipped.
+        /// </summary>
+        protected void grView_DataBound(object sender, EventArgs e)
+        {
+            // traduco eventuali elementi specifici HEADER
+            if (grView.Rows.Count > 0)
+            {
+                LinkButton myLink;
+                foreach (TableCell cl in grView.HeaderRow.Cells)
+                {
+                    try
+                    {
+                        myLink = (LinkButton)cl.Controls[0];
+                        myLink.Text = traduci(myLink.Text);
+                    }
+                    catch
+                    { }
+                }
+                // label sul totale record...
+                int tot = grView.Rows.Count + (grView.PageSize * (grView.PageCount - 1));
+
+                lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, tot);
+            }
+            else
+            {
+                lblNumRec.Text = "";
+            }
+        }
+
+        protected void grView_RowEditing(object sender, GridViewEditEventArgs e)
+        {
+            grView.SelectedIndex = e.NewEditIndex;
+        }
+
+        /// <summary>
+        /// Clears the selection and rebinds so the row highlight disappears.
+        /// </summary>
+        public void resetSelezione()
+        {
+            grView.SelectedIndex = -1;
+            grView.DataBind();
+        }
+
+        /// <summary>
+        /// Takes no user input: insMissing adds the missing mappings, then the redirect reloads the
+        /// grid.
+        /// </summary>
+        private void creaNuovo()
+        {
+            var taObj = DtProxy.man.taCost2Plant;
+            taObj.insMissing();
+            // richiamo la pagina...
+            Response.Redirect(user_std.pagCorrente);
+
+        }
+
+        /// <summary>
+        /// Verifica se due valori sono equivalenti...
+        /// </summary>
+        /// <param name="val1"></param>
+        /// <param name="val2"></param>
+        /// <returns></returns>
+        public bool checkValEq(object val1, object val2)
+        {
+            bool answ = false;
+            try
+            {
+                if (val1.ToString() == val2.ToString())
+                {
+                    answ = true;
+                }
+            }
+            catch
+            { }
+            return answ;
+        }
+
+    }
+}

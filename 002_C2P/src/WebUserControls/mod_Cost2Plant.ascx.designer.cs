@@ -1,0 +1,13 @@
+namespace C2P.WebUserControls
+{
+    public partial class mod_Cost2Plant
+    {
+        protected global::System.Web.UI.WebControls.LinkButton lbtNew;
+
+        protected global::System.Web.UI.WebControls.GridView grView;
+
+        protected global::System.Web.UI.WebControls.Label lblNumRec;
+
+        protected global::System.Web.UI.WebControls.ObjectDataSource ods;
+    }
+}

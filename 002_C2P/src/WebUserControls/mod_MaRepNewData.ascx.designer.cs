@@ -1,0 +1,8 @@
+namespace C2P.WebUserControls
+{
+    public partial class mod_MaRepNewData
+    {
+        protected global::System.Web.UI.WebControls.FormView frmView;
+        protected global::System.Web.UI.WebControls.ObjectDataSource odsStats;
+    }
+}

@@ -1,0 +1,80 @@
+namespace C2P.WebUserControls
+{
+    using System;
+
+    public partial class mod_PackageMan : SteamWare.UserControl
+    {
+        protected void Page_Load()
+        {
+            if (!this.Page.IsPostBack)
+            {
+                txtNewVal.Text = "";
+            }
+        }
+
+        protected void lbtNew_Click(object sender, EventArgs e)
+        {
+            creaNuovo();
+        }
+
+        public int pageSize
+        {
+            get
+            {
+                return grView.PageSize;
+            }
+            set
+            {
+                grView.PageSize = value;
+            }
+        }
+
+        protected void grView_DataBound(object sender, EventArgs e)
+        {
+            if (grView.Rows.Count > 0)
+            {
+                foreach (System.Web.UI.WebControls.TableCell cell in grView.HeaderRow.Cells)
+                {
+                    try
+                    {
+                        System.Web.UI.WebControls.LinkButton lnkSorting = (System.Web.UI.WebControls.LinkButton)cell.Controls[0];
+                        lnkSorting.Text = traduci(lnkSorting.Text);
+                    }
+                    catch
+                    {
+                    }
+                }
+                int numItemTot = grView.Rows.Count + grView.PageSize * (grView.PageCount - 1);
+                lblNumRec.Text = $"{grView.Rows.Count} ({numItemTot})";
+            }
+            else
+            {
+                lblNumRec.Text = "";
+            }
+        }
+
+        protected void grView_RowEditing(object sender, System.Web.UI.WebControls.GridViewEditEventArgs e)
+        {
+            grView.SelectedIndex = e.NewEditIndex;
+        }
+
+        public void resetSelezione()
+        {
+            grView.SelectedIndex = -1;
+            grView.DataBind();
+        }
+
+        private void creaNuovo()
+        {
+            int Num = 1;
+            if (txtNewVal.Text != "")
+            {
+                var taT = C2P_Data.DtProxy.man.taPD;
+                taT.insertQuery(txtNewVal.Text.Trim(), txtNewVal.Text.Trim(), 0, Num);
+                SteamWare.memLayer.ML.setSessionVal("valoreCercato", txtNewVal.Text.Trim());
+                txtNewVal.Text = "";
+                Response.Redirect(SteamWare.user_std.pagCorrente);
+            }
+        }
+    }
+}

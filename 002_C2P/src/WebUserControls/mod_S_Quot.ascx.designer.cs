@@ -1,0 +1,10 @@
+namespace C2P.WebUserControls
+{
+    public partial class mod_S_Quot
+    {
+        protected global::Microsoft.AspNet.Web.Optimization.WebForms.BundleReference BundleReference1;
+        protected global::Microsoft.AspNet.Web.Optimization.WebForms.BundleReference BundleReference2;
+        protected global::System.Web.UI.WebControls.FormView frmView;
+        protected global::System.Web.UI.WebControls.ObjectDataSource odsQuotes;
+    }
+}

@@ -1,0 +1,9 @@
+namespace C2P.WebUserControls
+{
+    public partial class mod_displayHor
+    {
+        protected global::System.Web.UI.WebControls.Label lblLab;
+
+        protected global::System.Web.UI.WebControls.Label lblVal;
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+
+namespace C2P
+{
+    public partial class listValues : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!this.Page.IsPostBack)
+            {
+                this.mod_righePag1.numRowPag = 20;
+                this.mod_listValues1.pageSize = this.mod_righePag1.numRowPag;
+            }
+            this.mod_righePag1.eh_newNum += new EventHandler(mod_righePag1_eh_newNum);
+        }
+        private void mod_righePag1_eh_newNum(object sender, EventArgs e)
+        {
+            this.mod_listValues1.pageSize = this.mod_righePag1.numRowPag;
+        }
+    }
+}

@@ -1,0 +1,4 @@
+public partial class login
+{
+    protected global::mod_login Mod_login1;
+}

@@ -1,0 +1,42 @@
+namespace C2P_Report {
+    
+    
+    public partial class Base {
+        
+        /// <summary>
+        /// Controllo head.
+        /// </summary>
+        /// <remarks>
+        /// Campo generato automaticamente.
+        /// Per modificare, spostare la dichiarazione del campo dal file di progettazione al file code-behind.
+        /// </remarks>
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder head;
+        
+        /// <summary>
+        /// Controllo form1.
+        /// </summary>
+        /// <remarks>
+        /// Campo generato automaticamente.
+        /// Per modificare, spostare la dichiarazione del campo dal file di progettazione al file code-behind.
+        /// </remarks>
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        
+        /// <summary>
+        /// Controllo ScriptManager1.
+        /// </summary>
+        /// <remarks>
+        /// Campo generato automaticamente.
+        /// Per modificare, spostare la dichiarazione del campo dal file di progettazione al file code-behind.
+        /// </remarks>
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+        
+        /// <summary>
+        /// Controllo ContentPlaceHolder1.
+        /// </summary>
+        /// <remarks>
+        /// Campo generato automaticamente.
+        /// Per modificare, spostare la dichiarazione del campo dal file di progettazione al file code-behind.
+        /// </remarks>
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Web.UI;
+using Microsoft.Reporting.WebForms;
+using C2P_Data;
+using SteamWare;
+
+namespace C2P_Report
+{
+    public partial class ReportViewer : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!Page.IsPostBack) //prima volta... report da manuale
+            {
+
+                ReportOffers.ProcessingMode = ProcessingMode.Local;
+                LocalReport MyReport = ReportOffers.LocalReport;
+                MyReport.EnableExternalImages = true;
+                
+                #region preparazione parametri
+                string lingua = "EN";
+                int ticket = 0;
+                string QType = "";
+                int CodQuote = 0;
+                int QuoteRev = 0;
+                string paramS = "";
+                
+                try
+                {
+                    ticket = Convert.ToInt32(Request.QueryString["ticket"]);
+                }
+                catch { }
+                try
+                {
+                    QType = Request.QueryString["QuoteType"];
+                }
+                catch { }
+                try
+                {
+                    CodQuote = Convert.ToInt32(Request.QueryString["CodQuote"]);
+                    QuoteRev = Convert.ToInt32(Request.QueryString["QuoteRev"]);
+                }
+                catch { }
+                try
+                {
+                    paramS = string.Format("QuoteType={0}&CodQuote={1}&QuoteRev={2}", QType, CodQuote, QuoteRev);
+                }
+                catch { }
+                #region lingua
+                try
+                {
+                    lingua = Request.QueryString["lingua"];
+                }
+                catch
+                {
+                    lingua = "EN";
+                }
+                if (lingua == "" || lingua == null)
+                {
+                    lingua = "EN";
+                }
+                #endregion
+                #region tipo di stampa
+                //modalità stampa report di offerta o ordine
+                string tipoStampa = "";
+                try
+                {
+                    tipoStampa = Request.QueryString["TypeDoc"];
+                }
+                catch
+                {
+                    lingua = "ReportOff";
+                }
+
+
+                if (tipoStampa == "ReportOff")
+                {
+                    MyReport.ReportPath = percorsoReportOfferte(QType);
+                }
+                else if (tipoStampa == "OffertDOC")
+                {
+                    MyReport.ReportPath = string.Format(".\\Reports\\OffertDOC.rdlc");
+
+                }
+                else //di default propongo report di offerta
+                {
+                    MyReport.ReportPath = percorsoReportOfferte(QType);
+                }
+
+                #endregion
+
+                #endregion
+                #region caricamento dati
+                DataTable dtVoc = new DataTable();
+                DataTable dtVocQSt = new DataTable();
+                DataTable dtMainData = new DataTable();
+                dtVoc = selDataVoc.mgr.getVocabolarioByLemma(lingua, "C2P_prt1");
+                dtVocQSt = selDataVoc.mgr.getVocabolarioByLemma(lingua, "ST");
+                dtMainData = DtProxy.man.taPQuot.GetData(ticket, paramS);
+
+
+                #endregion
+
+                //preparo datasource
+                MyReport.DataSources.Add(new ReportDataSource("dsVocabolario", dtVoc));
+                MyReport.DataSources.Add(new ReportDataSource("dsQuoteFull_Q_Data", dtMainData));
+                MyReport.DataSources.Add(new ReportDataSource("dsVocabolarioQState", dtVocQSt));
+
+                #region preparazione/settaggio parametri
+
+                #region param Authorized
+                string par1 = "1";
+                try
+                {
+                    par1 = Request.QueryString["livAuth"];
+                }
+                catch
+                {
+                }
+                #endregion
+                ReportParameter rptPar1 = new ReportParameter("Authoriz", par1);
+                MyReport.SetParameters(new ReportParameter[] { rptPar1 });
+
+                #endregion
+            }
+        }
+
+        private static string percorsoReportOfferte(string quoteType)
+        {
+            string nome = quoteType ?? "";
+            if (nome.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            {
+                nome = "";
+            }
+            return string.Format(".\\Reports\\ReportOffers_{0}.rdlc", nome);
+        }
+    }
+}
