@@ -12,7 +12,7 @@ using System.Web;
 
 using System.Xml.Serialization;
 using SteamWare;
-using SteamWare.logger;
+using static SteamWare.logger;
 
 /// <summary>
 /// report disponibili

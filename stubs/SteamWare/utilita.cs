@@ -6,7 +6,6 @@ using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
-using System.Web.Hosting;
 
 namespace SteamWare
 {
@@ -35,9 +34,9 @@ namespace SteamWare
                 return path;
             }
             string relativo = path.Substring(1).Replace('\\', '/').TrimStart('/');
-            string radice = HostingEnvironment.IsHosted ? HostingEnvironment.ApplicationPhysicalPath : AppDomain.CurrentDomain.BaseDirectory;
-            string answ = Path.Combine(radice, relativo.Replace('/', Path.DirectorySeparatorChar));
-            return answ;
+            // la cartella base del dominio è la radice del sito sotto ASP.NET e la cartella del
+            // programma per un servizio
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, relativo.Replace('/', Path.DirectorySeparatorChar));
         }
 
         /// <summary>

@@ -1,0 +1,225 @@
+using MySqlConnector;
+using System;
+
+namespace C2P_Data.DS_QuotesTableAdapters
+{
+    /// <summary>
+    /// altra metà di QuoteFull_STableAdapter: l'adapter con il comando di insert delle 83 colonne
+    /// di QuoteFull_S, nell'ordine dei parametri di Insert
+    /// </summary>
+    public partial class QuoteFull_STableAdapter
+    {
+        private static readonly string[] colonne = {
+            "Vers", "QuoteType", "CodQuote", "QuoteRev", "IdxQState", "CodClient", "ClientName", "CodItem",
+            "CodItemGroup", "RawMat", "UnitWeight", "BatchQty", "CodInco", "TranspZone", "KeyAM", "Note",
+            "PriceOff", "CodClientAssoc", "ClientNameAssoc", "ItemDescr", "CodifProfilo", "ClasseMerc",
+            "TipoDies", "CodDiesGroup", "DiamDies", "HoleNumDies", "DiesPrice_avg", "DiesPrice",
+            "SamplePrice", "DiesPriceClientQuote", "DiesExpLife", "DiesEOLife", "DiesTecLife",
+            "DiesCommLife", "MonthSalesPrev", "DiesByClass", "NumDiesInList", "NumDiesExaust", "CodPlant",
+            "KeyAMIL", "KgTeo", "NumSMED", "QuotaMan", "PRMWeight", "PWeight", "PTare", "LivPackage",
+            "LivPackageDett", "RawMatCost", "RawMatExtraCost", "RawMatFullCost", "CodPackag", "PkgDesc",
+            "FSR", "ProvvCost", "EECost", "GasCost", "DiesCost", "PackCost", "TranspCost", "SellCost01",
+            "RefCost01", "SellCost04", "RefCost04", "WSR01_avg", "WSR01", "MSR01_avg", "MSR01",
+            "NetProd01_avg", "NetProd01", "FC4UG01", "VC4UG01", "OH4UG01", "SC4UG01", "DSR_avg", "DSR",
+            "NetProd04", "FC4UG04", "VC4UG04", "FVC", "Charge", "valid", "errorScore"
+        };
+
+        private MySqlDataAdapter _adapter;
+
+        protected internal MySqlDataAdapter Adapter
+        {
+            get
+            {
+                if (_adapter == null)
+                {
+                    MySqlCommand cmd = new MySqlCommand(string.Format("INSERT INTO QuoteFull_S ({0}) VALUES (@{1})",
+                        string.Join(", ", colonne), string.Join(", @", colonne)), new MySqlConnection(adapterBase.connString));
+                    foreach (string col in colonne)
+                    {
+                        cmd.Parameters.Add(new MySqlParameter("@" + col, null));
+                    }
+                    _adapter = new MySqlDataAdapter();
+                    _adapter.InsertCommand = cmd;
+                }
+                return _adapter;
+            }
+        }
+    }
+
+    /// <summary>
+    /// offerte complete (QuoteFull_Q)
+    /// </summary>
+    public class QuoteFull_QTableAdapter : adapterBase
+    {
+        public DS_Quotes.QuoteFull_QDataTable getByKey(string QuoteType, long CodQuote, int QuoteRev, string flag)
+        {
+            return riempi(new DS_Quotes.QuoteFull_QDataTable(), "SELECT * FROM QuoteFull_Q WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+        }
+
+        /// <summary>
+        /// l'ultima offerta creata (CodQuote massimo)
+        /// </summary>
+        public DS_Quotes.QuoteFull_QDataTable getLast()
+        {
+            return riempi(new DS_Quotes.QuoteFull_QDataTable(), "SELECT * FROM QuoteFull_Q ORDER BY CodQuote DESC, QuoteRev DESC LIMIT 1");
+        }
+
+        /// <summary>
+        /// nuova offerta con i dati delle anagrafiche e i costi calcolati
+        /// </summary>
+        public DS_Quotes.QuoteFull_QDataTable insertNew(string QuoteType, string CodClient, string CodItem, string CodItemGroup, string RawMat, decimal RawMatCost, decimal RawMatExtraCost, int BatchQty, string CodInco, string Note, string UserName)
+        {
+            return riempi(new DS_Quotes.QuoteFull_QDataTable(), "CALL usp_QuoteInsertNew(@qt, @cc, @ci, @cig, @rm, @rmc, @rme, @bq, @inco, @note, @user)",
+                "@qt", QuoteType, "@cc", CodClient, "@ci", CodItem, "@cig", CodItemGroup, "@rm", RawMat, "@rmc", RawMatCost,
+                "@rme", RawMatExtraCost, "@bq", BatchQty, "@inco", CodInco, "@note", Note, "@user", UserName);
+        }
+
+        /// <summary>
+        /// stato del workflow: 0 aperta, 1 inviata, 2 consolidata, 3 rilasciata
+        /// </summary>
+        public int updateQState(string QuoteType, long CodQuote, int QuoteRev, int IdxQState, string UserName)
+        {
+            return esegui("UPDATE QuoteFull_S SET IdxQState = @st, UserMod = @user, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@st", IdxQState, "@user", UserName, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+        }
+
+        public int DeleteQuery(string QuoteType, long CodQuote, int QuoteRev)
+        {
+            return esegui("DELETE FROM QuoteFull_S WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+        }
+
+        /// <summary>
+        /// numero di offerte che rispondono ai filtri dell'archivio ("" = tutti, QuoteType "*" =
+        /// tutti i tipi, IdxQState negativo = tutti gli stati, searchVal nel testo)
+        /// </summary>
+        public object fullDataCount(string CodClient, string CodItem, string RawMat, DateTime dtFrom, DateTime dtTo, int batchMin, int batchMax, string QuoteType, int IdxQState, string searchVal)
+        {
+            return scalare("SELECT COUNT(*) FROM QuoteFull_Q WHERE (@cc = '' OR CodClient = @cc) AND (@ci = '' OR CodItem = @ci) AND (@rm = '' OR RawMat = @rm)"
+                + " AND DtIns >= @dtFrom AND DtIns < @dtTo AND BatchQty BETWEEN @bMin AND @bMax AND (@qt = '*' OR QuoteType = @qt)"
+                + " AND (@st < 0 OR IdxQState = @st) AND (@sv = '' OR CONCAT_WS(' ', CodClient, ClientName, CodItem, ItemDescr, RawMat, Note) LIKE CONCAT('%', @sv, '%'))",
+                "@cc", CodClient ?? "", "@ci", CodItem ?? "", "@rm", RawMat ?? "", "@dtFrom", dtFrom, "@dtTo", dtTo, "@bMin", batchMin, "@bMax", batchMax,
+                "@qt", QuoteType ?? "*", "@st", IdxQState, "@sv", searchVal ?? "");
+        }
+
+        /// <summary>
+        /// lotto minimo e massimo (due righe) delle offerte create nel periodo; le date sono
+        /// codificate yyMMddHHmm
+        /// </summary>
+        public DS_Quotes.QuoteFull_QDataTable getMinMax(long dateLow, long dateHigh)
+        {
+            return riempi(new DS_Quotes.QuoteFull_QDataTable(), "SELECT MIN(BatchQty) AS BatchQty FROM QuoteFull_Q WHERE CAST(DATE_FORMAT(DtIns, '%y%m%d%H%i') AS UNSIGNED) BETWEEN @lo AND @hi"
+                + " UNION ALL SELECT MAX(BatchQty) FROM QuoteFull_Q WHERE CAST(DATE_FORMAT(DtIns, '%y%m%d%H%i') AS UNSIGNED) BETWEEN @lo AND @hi",
+                "@lo", dateLow, "@hi", dateHigh);
+        }
+
+        /// <summary>
+        /// le offerte di un ticket di stampa, nell'ordine di richiesta
+        /// </summary>
+        public DS_Quotes.QuoteFull_QDataTable repOffersByTicket(int ticket)
+        {
+            return riempi(new DS_Quotes.QuoteFull_QDataTable(), "SELECT q.* FROM ReportQueue r JOIN QuoteFull_Q q ON q.QuoteType = r.QuoteType AND q.CodQuote = r.CodQuote AND q.QuoteRev = r.QuoteRev WHERE r.Ticket = @t ORDER BY r.IdxRow",
+                "@t", ticket);
+        }
+    }
+
+    /// <summary>
+    /// dati stampabili delle offerte (sito report): per ticket, o la sola offerta di paramS con
+    /// ticket 0
+    /// </summary>
+    public class PrintQuoteTableAdapter : QuoteFull_QTableAdapter
+    {
+        public DS_Quotes.QuoteFull_QDataTable GetData(int ticket, string paramS)
+        {
+            if (ticket > 0)
+            {
+                return repOffersByTicket(ticket);
+            }
+            var par = leggiParam(paramS);
+            return getByKey(par["QuoteType"], Convert.ToInt64(par["CodQuote"]), Convert.ToInt32(par["QuoteRev"]), "N");
+        }
+    }
+
+    /// <summary>
+    /// elenco offerte (tabella QuoteList)
+    /// </summary>
+    public class QuoteList_QTableAdapter : adapterBase
+    {
+        public DS_Quotes.QuoteListDataTable getByKey(string QuoteType, long CodQuote, int QuoteRev)
+        {
+            return riempi(new DS_Quotes.QuoteListDataTable(), "SELECT * FROM QuoteList WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+        }
+
+        /// <summary>
+        /// nuova offerta; il gruppo articoli è quello dell'articolo
+        /// </summary>
+        public DS_Quotes.QuoteListDataTable insNew(string QuoteType, string CodClient, string CodItem, string RawMat, decimal RawMatCost, decimal RawMatExtraCost, int BatchQty, string CodInco, string Note, string UserName)
+        {
+            DS_Quotes.QuoteFull_QRow riga = DtProxy.man.taQFQ.insertNew(QuoteType, CodClient, CodItem, "", RawMat, RawMatCost, RawMatExtraCost, BatchQty, CodInco, Note, UserName)[0];
+            return getByKey(riga.QuoteType, riga.CodQuote, riga.QuoteRev);
+        }
+
+        /// <summary>
+        /// copia con un nuovo CodQuote, del tipo richiesto
+        /// </summary>
+        public DS_Quotes.QuoteListDataTable clone(string newQuoteType, string UserName, string QuoteType, long CodQuote, int QuoteRev)
+        {
+            return riempi(new DS_Quotes.QuoteListDataTable(), "CALL usp_QuoteClone(@nqt, @user, @qt, @cq, @qr)",
+                "@nqt", newQuoteType, "@user", UserName, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+        }
+
+        /// <summary>
+        /// simulazione (tipo S) da un'offerta (tipo Q)
+        /// </summary>
+        public DS_Quotes.QuoteListDataTable makeSim(long CodQuote, int QuoteRev, string UserName)
+        {
+            return clone("S", UserName, "Q", CodQuote, QuoteRev);
+        }
+
+        /// <summary>
+        /// nuova revisione: stesso CodQuote, QuoteRev successiva
+        /// </summary>
+        public DS_Quotes.QuoteListDataTable newRev(string QuoteType, long CodQuote, int QuoteRev, string UserName)
+        {
+            return riempi(new DS_Quotes.QuoteListDataTable(), "CALL usp_QuoteNewRev(@qt, @cq, @qr, @user)",
+                "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev, "@user", UserName);
+        }
+    }
+
+    /// <summary>
+    /// controllo completezza: checkOk se i costi sono calcolati senza dati mancanti
+    /// </summary>
+    public class QuoteCheckOk_QTableAdapter : adapterBase
+    {
+        public DS_Quotes.QuoteCheckOk_QDataTable GetData(string QuoteType, long CodQuote, int QuoteRev)
+        {
+            return riempi(new DS_Quotes.QuoteCheckOk_QDataTable(), "SELECT QuoteType, CodQuote, QuoteRev, valid AS checkOk FROM QuoteFull_S WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+        }
+    }
+
+    /// <summary>
+    /// ultima revisione di un'offerta
+    /// </summary>
+    public class QuoteLast_QTableAdapter : adapterBase
+    {
+        public DS_Quotes.QuoteLast_QDataTable GetData(string QuoteType, long CodQuote)
+        {
+            return riempi(new DS_Quotes.QuoteLast_QDataTable(), "SELECT QuoteType, CodQuote, MAX(QuoteRev) AS lastRev FROM QuoteFull_S WHERE QuoteType = @qt AND CodQuote = @cq GROUP BY QuoteType, CodQuote",
+                "@qt", QuoteType, "@cq", CodQuote);
+        }
+    }
+
+    /// <summary>
+    /// costo materia prima di un'offerta (idx = materia prima, una sola per offerta)
+    /// </summary>
+    public class QuoteRM_QTableAdapter : adapterBase
+    {
+        public DS_Quotes.QuoteRM_QDataTable getByKey(string QuoteType, long CodQuote, int QuoteRev, int idx)
+        {
+            return riempi(new DS_Quotes.QuoteRM_QDataTable(), "SELECT RawMat, RawMatCost, RawMatExtraCost FROM QuoteFull_S WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+        }
+    }
+}
