@@ -1,5 +1,5 @@
-// Stand-in for Microsoft.ReportViewer.WebForms (not available here): LocalReport that renders the data tables
-// of an .rdlc report as HTML.
+// Stand-in for Microsoft.ReportViewer.WebForms (not available here): LocalReport rendered as HTML: the data
+// tables of an .rdlc report.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,47 +10,8 @@ using System.Web.Hosting;
 
 namespace Microsoft.Reporting.WebForms
 {
-    /// <summary>
-    /// A report processed locally from an .rdlc file and the data sources supplied by the caller.
-    /// </summary>
-    [Serializable]
-    public sealed class LocalReport
+    public sealed partial class LocalReport
     {
-        private readonly List<ReportParameter> parameters = new List<ReportParameter>();
-
-        /// <summary>
-        /// Creates an empty report.
-        /// </summary>
-        public LocalReport()
-        {
-            DataSources = new ReportDataSourceCollection();
-        }
-
-        /// <summary>File path of the .rdlc report definition (relative paths start at the application root).</summary>
-        public string ReportPath { get; set; }
-
-        /// <summary>Whether external images may be used (kept for callers; no images are rendered).</summary>
-        public bool EnableExternalImages { get; set; }
-
-        /// <summary>The data sources, one per report data set.</summary>
-        public ReportDataSourceCollection DataSources { get; private set; }
-
-        /// <summary>
-        /// Sets report parameters; a parameter with the same name replaces the previous value.
-        /// </summary>
-        public void SetParameters(IEnumerable<ReportParameter> parameters)
-        {
-            if (parameters == null)
-            {
-                throw new ArgumentNullException(nameof(parameters));
-            }
-            foreach (ReportParameter parameter in parameters)
-            {
-                this.parameters.RemoveAll(p => string.Equals(p.Name, parameter.Name, StringComparison.OrdinalIgnoreCase));
-                this.parameters.Add(parameter);
-            }
-        }
-
         /// <summary>
         /// Writes the report as HTML: title, per data source a heading and a table, then "name: value" parameter lines;
         /// a message when the report file is missing.
