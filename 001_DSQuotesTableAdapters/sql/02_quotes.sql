@@ -100,12 +100,12 @@ BEGIN
     CALL usp_QuoteCompute(pQuoteType, pCodQuote, pQuoteRev);
 END //
 
--- nuova offerta: CodQuote progressivo, revisione 0, stato 0 (aperta); torna la riga creata
-CREATE PROCEDURE usp_QuoteInsertNew(IN pQuoteType VARCHAR(1), IN pCodClient VARCHAR(50), IN pCodItem VARCHAR(50),
+-- nuova offerta: CodQuote progressivo, revisione 0, stato 0 (aperta), dati delle anagrafiche e
+-- costi calcolati
+CREATE PROCEDURE usp_QuoteCreate(IN pQuoteType VARCHAR(1), IN pCodClient VARCHAR(50), IN pCodItem VARCHAR(50),
     IN pCodItemGroup VARCHAR(50), IN pRawMat VARCHAR(50), IN pRawMatCost DECIMAL(18,6), IN pRawMatExtraCost DECIMAL(18,6),
-    IN pBatchQty INT, IN pCodInco VARCHAR(20), IN pNote VARCHAR(1000), IN pUserName VARCHAR(100))
+    IN pBatchQty INT, IN pCodInco VARCHAR(20), IN pNote VARCHAR(1000), IN pUserName VARCHAR(100), OUT vCodQuote BIGINT)
 BEGIN
-    DECLARE vCodQuote BIGINT;
     SELECT COALESCE(MAX(CodQuote), 0) + 1 INTO vCodQuote FROM QuoteFull_S;
     INSERT INTO QuoteFull_S (Vers, QuoteType, CodQuote, QuoteRev, IdxQState, CodClient, ClientName, CodItem,
         CodItemGroup, RawMat, UnitWeight, BatchQty, CodInco, TranspZone, KeyAM, Note, PriceOff, DiesPrice,
@@ -120,6 +120,16 @@ BEGIN
         0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
         0, 0, 0, 0, 0, 0, 0, 0, pUserName, pUserName);
     CALL usp_QuoteLoadMaster(pQuoteType, vCodQuote, 0);
+END //
+
+-- nuova offerta; torna la riga creata
+CREATE PROCEDURE usp_QuoteInsertNew(IN pQuoteType VARCHAR(1), IN pCodClient VARCHAR(50), IN pCodItem VARCHAR(50),
+    IN pCodItemGroup VARCHAR(50), IN pRawMat VARCHAR(50), IN pRawMatCost DECIMAL(18,6), IN pRawMatExtraCost DECIMAL(18,6),
+    IN pBatchQty INT, IN pCodInco VARCHAR(20), IN pNote VARCHAR(1000), IN pUserName VARCHAR(100))
+BEGIN
+    DECLARE vCodQuote BIGINT;
+    CALL usp_QuoteCreate(pQuoteType, pCodClient, pCodItem, pCodItemGroup, pRawMat, pRawMatCost, pRawMatExtraCost,
+        pBatchQty, pCodInco, pNote, pUserName, vCodQuote);
     SELECT * FROM QuoteFull_Q WHERE QuoteType = pQuoteType AND CodQuote = vCodQuote AND QuoteRev = 0;
 END //
 

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Timers;
 
 using SteamWare;
-using SteamWare.memLayer;
+using static SteamWare.memLayer;
 using C2P_Data;
 
 namespace C2P_CronJob

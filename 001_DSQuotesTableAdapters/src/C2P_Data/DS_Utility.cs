@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 
 namespace C2P_Data
@@ -72,6 +73,42 @@ namespace C2P_Data
             }
 
             public int Ticket { get { return val<int>("Ticket"); } }
+        }
+
+        public class Import_TicketListDataTable : tabellaDati<Import_TicketListRow>
+        {
+            public Import_TicketListDataTable() : base("Import_TicketList", b => new Import_TicketListRow(b),
+                "NumTicket", typeof(int), "nextCmd", typeof(string), "parametri", typeof(string), "DtRich", typeof(DateTime))
+            {
+            }
+        }
+
+        public class Import_TicketListRow : rigaDati
+        {
+            internal Import_TicketListRow(DataRowBuilder builder) : base(builder)
+            {
+            }
+
+            public int NumTicket { get { return val<int>("NumTicket"); } }
+            public string nextCmd { get { return val<string>("nextCmd"); } }
+            public string parametri { get { return val<string>("parametri"); } }
+            public DateTime DtRich { get { return val<DateTime>("DtRich"); } }
+        }
+
+        public class RecordsDataTable : tabellaDati<RecordsRow>
+        {
+            public RecordsDataTable() : base("Records", b => new RecordsRow(b), "RecordsIn", typeof(int))
+            {
+            }
+        }
+
+        public class RecordsRow : rigaDati
+        {
+            internal RecordsRow(DataRowBuilder builder) : base(builder)
+            {
+            }
+
+            public int RecordsIn { get { return val<int>("RecordsIn"); } }
         }
     }
 

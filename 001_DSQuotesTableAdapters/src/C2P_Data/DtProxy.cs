@@ -29,6 +29,12 @@ namespace C2P_Data
         public v_selClientTableAdapter taVSCli = new v_selClientTableAdapter();
         public v_selItemsTableAdapter taVSItm = new v_selItemsTableAdapter();
         public v_selRawMatTableAdapter taVSRM = new v_selRawMatTableAdapter();
+        public Import_TicketListTableAdapter taImpTL = new Import_TicketListTableAdapter();
+        public DiesGroupTableAdapter taDGD = new DiesGroupTableAdapter();
+        public TranspCostTableAdapter taTCD = new TranspCostTableAdapter();
+        public OrdersHistTableAdapter taOH = new OrdersHistTableAdapter();
+        public StdCostQueueTableAdapter taSC2C = new StdCostQueueTableAdapter();
+        public StdCostListTableAdapter taSCL = new StdCostListTableAdapter();
 
         protected DtProxy()
         {
