@@ -1,4 +1,4 @@
-using CyraVo;
+using SteamWare;
 using System;
 using System.Collections.Generic;
 using System.Web;

@@ -15,8 +15,8 @@ namespace C2P_Report
         protected void btnReport_Click(object sender, EventArgs e)
         {
             DateTime adesso = DateTime.Now;
-            C2P_Report.reportPrinter.obj.stampaReport(
-                C2P_Data.enums.reportRichiesto.Offerte,
+            reportPrinter.obj.stampaReport(
+                reportRichiesto.ReportOffers,
                 4,
                 SteamWare.memLayer.ML.confReadString("localPrinter"));
 

@@ -12,11 +12,11 @@ namespace C2P.RemoteWS {
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="Vocabolario", WrapperNamespace="http://www.toolvendor.example/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="Vocabolario", WrapperNamespace="http://www.vendor.example/", IsWrapped=true)]
     public partial class VocabolarioRequest {
 
         /// <remarks/>
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.toolvendor.example/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.vendor.example/", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public C2P.RemoteWS.VocabolarioRequestBody Body;
         
@@ -29,7 +29,7 @@ namespace C2P.RemoteWS {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.toolvendor.example/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.vendor.example/")]
     public partial class updateLemmaRequestBody {
         /// <remarks/>
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
@@ -58,7 +58,7 @@ namespace C2P.RemoteWS {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.SerializableAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.toolvendor.example/")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://www.vendor.example/")]
     public partial class updateLemmaResponseBody {
         
         /// <remarks/>
@@ -77,62 +77,62 @@ namespace C2P.RemoteWS {
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://www.toolvendor.example/", ConfigurationName="RemoteWS.WS_dataSoap")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://www.vendor.example/", ConfigurationName="RemoteWS.WS_dataSoap")]
     public interface WS_dataSoap {
         
         // CODEGEN: Generazione di un contratto di messaggio poiché il nome elemento Clients del valore in restituzione di Body viene mappato con un nome diverso (ClientsResult) 
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/Clients", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/Clients", ReplyAction="*")]
         ClientsResponse Clients(ClientsRequest request);
         
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/Clients", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/Clients", ReplyAction="*")]
         System.Threading.Tasks.Task<ClientsResponse> ClientsAsync(ClientsRequest request);
         
         // CODEGEN: Generazione di un contratto di messaggio poiché il nome elemento Items del valore in restituzione di Body viene mappato con un nome diverso (ItemsResult) 
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/Items", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/Items", ReplyAction="*")]
         ItemsResponse Items(ItemsRequest request);
         
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/Items", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/Items", ReplyAction="*")]
         System.Threading.Tasks.Task<ItemsResponse> ItemsAsync(ItemsRequest request);
         
         // CODEGEN: Generazione di un contratto di messaggio poiché il nome elemento RawMat del valore in restituzione di Body viene mappato con un nome diverso (RawMatResult) 
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/RawMat", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/RawMat", ReplyAction="*")]
         RawMatResponse RawMat(RawMatRequest request);
         
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/RawMat", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/RawMat", ReplyAction="*")]
         System.Threading.Tasks.Task<RawMatResponse> RawMatAsync(RawMatRequest request);
         
         // CODEGEN: Generazione di un contratto di messaggio poiché il nome elemento Vocabolario del valore in restituzione di Body viene mappato con un nome diverso (VocabolarioResult) 
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/Vocabolario", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/Vocabolario", ReplyAction="*")]
         VocabolarioResponse Vocabolario(VocabolarioRequest request);
         
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/Vocabolario", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/Vocabolario", ReplyAction="*")]
         System.Threading.Tasks.Task<VocabolarioResponse> VocabolarioAsync(VocabolarioRequest request);
 
         // CODEGEN: Generazione di un contratto di messaggio poiché il nome elemento updateLemma del valore in restituzione di Body viene mappato con un nome diverso (updateLemmaResult) 
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/updateLemma", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/updateLemma", ReplyAction="*")]
         updateLemmaResponse updateLemma(updateLemmaRequest request);
         
         /// <remarks/>
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.toolvendor.example/updateLemma", ReplyAction="*")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.vendor.example/updateLemma", ReplyAction="*")]
         System.Threading.Tasks.Task<updateLemmaResponse> updateLemmaAsync(updateLemmaRequest request);
     }
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="updateLemmaResponse", WrapperNamespace="http://www.toolvendor.example/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="updateLemmaResponse", WrapperNamespace="http://www.vendor.example/", IsWrapped=true)]
     public partial class updateLemmaResponse {
         
         /// <remarks/>
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.toolvendor.example/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.vendor.example/", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public C2P.RemoteWS.updateLemmaResponseBody Body;
         

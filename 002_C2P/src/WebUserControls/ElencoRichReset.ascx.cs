@@ -1,8 +1,8 @@
 using C2P_Data;
-using CyraVo;
-using CyraVo.devicesAuthProxy;
-using CyraVo.logger;
-using CyraVo.memLayer;
+using SteamWare;
+using static SteamWare.devicesAuthProxy;
+using static SteamWare.logger;
+using static SteamWare.memLayer;
 using System;
 using System.Data;
 using System.Web;
@@ -79,13 +79,13 @@ namespace C2P.WebUserControls
                     // random string.
                     case "Disattiva":
                     case "Attiva":
-                        stObj.taUtenti.ToggleAttivo(CyravoStrings.pseudoRandomString(20), mailUtente);
+                        stObj.taUtenti.ToggleAttivo(SteamwareStrings.pseudoRandomString(20), mailUtente);
                         break;
                     case "NoReset":
                         stObj.taUtenti.rejectResetAK(mailUtente);
                         break;
                     case "ResetKeyAndDevices":
-                        stObj.taUtenti.ResetKeyAndDevices(CyravoStrings.pseudoRandomString(20), mailUtente);
+                        stObj.taUtenti.ResetKeyAndDevices(SteamwareStrings.pseudoRandomString(20), mailUtente);
                         break;
                     case "SendMail":
                         // invio chiave di autenticazione...
@@ -127,7 +127,7 @@ namespace C2P.WebUserControls
 
         public string traduci(string lemma)
         {
-            return CyraVo.user_std.UtSn.Traduci(lemma);
+            return SteamWare.user_std.UtSn.Traduci(lemma);
         }
 
         protected void lnkReset_Click(object sender, EventArgs e)

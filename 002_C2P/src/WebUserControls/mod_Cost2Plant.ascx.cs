@@ -1,7 +1,7 @@
 using C2P_Data;
-using CyraVo;
-using CyraVo.logger;
-using CyraVo.memLayer;
+using SteamWare;
+using static SteamWare.logger;
+using static SteamWare.memLayer;
 using System;
 using System.Linq;
 using System.Web;
@@ -10,7 +10,7 @@ using System.Web.UI.WebControls;
 
 namespace C2P.WebUserControls
 {
-    public partial class mod_Cost2Plant : CyraVo.UserControl
+    public partial class mod_Cost2Plant : SteamWare.UserControl
     {
         protected void Page_Load()
         {

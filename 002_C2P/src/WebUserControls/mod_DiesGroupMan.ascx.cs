@@ -1,6 +1,6 @@
 using C2P_Data;
-using CyraVo.logger;
-using CyraVo.memLayer;
+using static SteamWare.logger;
+using static SteamWare.memLayer;
 using System;
 using System.Web;
 using System.Web.UI;
@@ -38,7 +38,7 @@ namespace C2P.WebUserControls
             // sposto da dati_import a archivio...
             arFolder = string.Format("{0}{1:yyyy}\\{1:MM}\\{1:dd}\\{1:HHmmss}\\", arFolder, adesso);
             subPathDest = string.Format("{0}{1:yyyy}\\{1:MM}\\{1:dd}\\{1:HHmmss}\\", subPathDest, adesso);
-            CyraVo.fileMover.obj.muoviFile(sFolder, arFolder, "DiesGroupRaw.csv");
+            SteamWare.fileMover.obj.muoviFile(sFolder, arFolder, "DiesGroupRaw.csv");
             // Import, convert and merge each run even if an earlier step fails, because every
             // exception is swallowed; the done message is shown anyway.
             try
@@ -68,7 +68,7 @@ namespace C2P.WebUserControls
 
         public string traduci(string lemma)
         {
-            return CyraVo.user_std.UtSn.Traduci(lemma);
+            return SteamWare.user_std.UtSn.Traduci(lemma);
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Microsoft.AspNet.Web.Optimization.WebForms;
-using SteamWare.devicesAuthProxy;
+using static SteamWare.devicesAuthProxy;
 using SteamWare;
 
 namespace C2P.WebUserControls

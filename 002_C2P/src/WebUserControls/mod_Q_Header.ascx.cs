@@ -7,9 +7,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Microsoft.AspNet.Web.Optimization.WebForms;
 using C2P_Data;
-using SteamWare.user_std;
+using static SteamWare.user_std;
 using SteamWare;
-using SteamWare.memLayer;
+using static SteamWare.memLayer;
 
 namespace C2P.WebUserControls
 {

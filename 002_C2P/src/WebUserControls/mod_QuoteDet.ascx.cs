@@ -1,11 +1,11 @@
 using C2P_Data;
 using Microsoft.AspNet.Web.Optimization.WebForms;
 using SteamWare;
-using SteamWare.devicesAuthProxy;
-using SteamWare.gestEmail;
-using SteamWare.logger;
-using SteamWare.memLayer;
-using SteamWare.user_std;
+using static SteamWare.devicesAuthProxy;
+using static SteamWare.gestEmail;
+using static SteamWare.logger;
+using static SteamWare.memLayer;
+using static SteamWare.user_std;
 using System;
 using System.Data;
 using System.Web.UI.WebControls;

@@ -3,7 +3,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Microsoft.AspNet.Web.Optimization.WebForms;
 using SteamWare;
-using SteamWare.memLayer;
+using static SteamWare.memLayer;
 using C2P_Data;
 
 namespace C2P.WebUserControls

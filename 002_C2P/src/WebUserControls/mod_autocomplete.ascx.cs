@@ -2,8 +2,8 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using CyraVo;
-using CyraVo.memLayer;
+using SteamWare;
+using static SteamWare.memLayer;
 
 namespace C2P.WebUserControls
 {

@@ -1,7 +1,7 @@
 using C2P_Data;
-using CyraVo;
-using CyraVo.logger;
-using CyraVo.memLayer;
+using SteamWare;
+using static SteamWare.logger;
+using static SteamWare.memLayer;
 using System;
 using System.Web;
 using System.Web.UI;
@@ -10,7 +10,7 @@ using System.Web.UI.WebControls;
 
 namespace C2P.WebUserControls
 {
-    public partial class mod_createNewStdCost : CyraVo.UserControl
+    public partial class mod_createNewStdCost : SteamWare.UserControl
     {
         /// <summary>
         /// When a batch run is flagged in session, every load processes one more block, so the work

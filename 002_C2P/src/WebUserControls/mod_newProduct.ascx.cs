@@ -9,7 +9,7 @@ namespace C2P.WebUserControls
 {
 	// global using directives
 	using SteamWare;
-	using SteamWare.memLayer;
+	using static SteamWare.memLayer;
 	using C2P_Data.DS_QuotesTableAdapters;
 
 	public class mod_newProduct : SteamWare.UserControl

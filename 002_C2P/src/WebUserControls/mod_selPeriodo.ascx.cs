@@ -6,7 +6,7 @@ using SteamWare;
 
 namespace C2P.WebUserControls
 {
-    public partial class mod_selPeriodo : UserControl
+    public partial class mod_selPeriodo : System.Web.UI.UserControl
     {
         #region variabili
 

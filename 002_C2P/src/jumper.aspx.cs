@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 using C2P_Data.DS_PackagesTableAdapters;
 using C2P_Data;
 using SteamWare;
-using SteamWare.DataWrap;
+using static SteamWare.DataWrap;
 
 
 namespace C2P
