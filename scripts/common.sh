@@ -35,10 +35,10 @@ start_db() {
         SET GLOBAL local_infile = 1;"
 }
 
-# ricrea il database $1 dai file SQL del data layer e del stand-in SteamWare
+# ricrea il database $1 dalle tabelle del stand-in SteamWare e dai file SQL del data layer
 create_db() {
     mysql -uroot -e "DROP DATABASE IF EXISTS \`$1\`; CREATE DATABASE \`$1\` CHARACTER SET utf8mb4;"
-    for f in "$ROOT"/001_DSQuotesTableAdapters/sql/*.sql "$ROOT"/stubs/SteamWare/steamware.sql; do
+    for f in "$ROOT"/stubs/SteamWare/steamware.sql "$ROOT"/001_DSQuotesTableAdapters/sql/*.sql; do
         [ -f "$f" ] && mysql -uroot "$1" < "$f"
     done
 }

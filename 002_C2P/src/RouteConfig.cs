@@ -8,6 +8,7 @@ namespace C2P {
             var settings = new FriendlyUrlSettings();
             settings.AutoRedirectMode = RedirectMode.Temporary;
             routes.EnableFriendlyUrls(settings);
+            routes.MapPageRoute("Home", "Home", "~/Default.aspx");
         }
     }
 }
