@@ -21,11 +21,7 @@ namespace C2P.Tests
             Assert.Contains("href=\"AgentsMan\"", browser.Html);
             Assert.Contains("href=\"UserAdmin\"", browser.Html);
             // il cookie del dispositivo basta a una nuova sessione
-            var cookie = browser.Cookies.GetCookies(new Uri(Sito.Base))["SW_DeviceAuth"];
-            var altraSessione = new Sito();
-            altraSessione.Cookies.Add(new Uri(Sito.Base), new System.Net.Cookie(cookie.Name, cookie.Value));
-            altraSessione.Get("Default");
-            Assert.Equal("/Default", altraSessione.Url.AbsolutePath);
+            Assert.Equal("/Default", Sito.Admin("Default").Url.AbsolutePath);
         }
 
         [Fact]

@@ -57,6 +57,56 @@ namespace C2P.Tests
         }
 
         /// <summary>
+        /// nome completo del campo della pagina il cui nome finisce per suffisso, o il cui title
+        /// (colonne di una griglia in modifica) è quello indicato
+        /// </summary>
+        public string Campo(string suffisso)
+        {
+            Match m = Regex.Match(Html, "<(?:input|select|textarea)[^>]*name=\"([^\"]*(?:\\$" + Regex.Escape(suffisso) + "))\"");
+            if (!m.Success)
+            {
+                m = Regex.Match(Html, "<input[^>]*name=\"([^\"]+)\"[^>]*title=\"" + Regex.Escape(suffisso) + "\"");
+            }
+            return m.Groups[1].Value;
+        }
+
+        /// <summary>
+        /// modifica la prima riga della griglia: Edit, i campi indicati (suffisso o title,
+        /// valore), Update
+        /// </summary>
+        public string EditFirstRow(string griglia, params string[] campi)
+        {
+            PostBack(griglia, "__EVENTARGUMENT", "Edit$0");
+            var valori = new List<string>();
+            for (int i = 0; i + 1 < campi.Length; i += 2)
+            {
+                valori.Add(Campo(campi[i]));
+                valori.Add(campi[i + 1]);
+            }
+            string update = Regex.Match(Html, "__doPostBack\\(&#39;(" + Regex.Escape(griglia) + "\\$ctl02\\$[^&]+)&#39;").Groups[1].Value;
+            return PostBack(update, valori.ToArray());
+        }
+
+        private static readonly Lazy<string> segretoAdmin = new Lazy<string>(() =>
+        {
+            var browser = new Sito();
+            browser.Enrol("admin@c2p.local", "C2P-FIRST-ACCESS");
+            return browser.Cookies.GetCookies(new Uri(Base))["SW_DeviceAuth"].Value;
+        });
+
+        /// <summary>
+        /// un browser sul dispositivo dell'amministratore (registrato una volta sola: i
+        /// dispositivi ammessi sono contati), aperto sulla pagina indicata
+        /// </summary>
+        public static Sito Admin(string pagina)
+        {
+            var browser = new Sito();
+            browser.Cookies.Add(new Uri(Base), new Cookie("SW_DeviceAuth", segretoAdmin.Value));
+            browser.Get(pagina);
+            return browser;
+        }
+
+        /// <summary>
         /// registra questo dispositivo con e-mail e chiave, dalla pagina UserAdmin
         /// </summary>
         public string Enrol(string email, string authKey)

@@ -5,6 +5,20 @@ namespace C2P_Data.c2pDataSetTableAdapters
     /// </summary>
     public class RawMatTableAdapter : adapterBase
     {
+        /// <summary>
+        /// griglia: leghe che contengono il testo cercato
+        /// </summary>
+        public System.Data.DataTable GetData(string searchVal)
+        {
+            return riempi(new System.Data.DataTable("RawMat"), "SELECT * FROM RawMat WHERE (COALESCE(@s, '') = '' OR RawMat LIKE CONCAT('%', @s, '%') OR RawMatDescr LIKE CONCAT('%', @s, '%')) ORDER BY RawMat", "@s", searchVal);
+        }
+
+        public int Update(string RawMatDescr, decimal ExtraMatCost, decimal ProcYield, decimal CSR, decimal SSR, decimal SSVR, string original_RawMat)
+        {
+            return esegui("UPDATE RawMat SET RawMatDescr = @d, ExtraMatCost = @e, ProcYield = @py, CSR = @csr, SSR = @ssr, SSVR = @ssvr WHERE RawMat = @k",
+                "@d", RawMatDescr ?? "", "@e", ExtraMatCost, "@py", ProcYield, "@csr", CSR, "@ssr", SSR, "@ssvr", SSVR, "@k", original_RawMat);
+        }
+
         public c2pDataSet.RawMatDataTable getByKey(string RawMat)
         {
             return riempi(new c2pDataSet.RawMatDataTable(), "SELECT * FROM RawMat WHERE RawMat = @rm", "@rm", RawMat);
@@ -21,6 +35,17 @@ namespace C2P_Data.c2pDataSetTableAdapters
     /// </summary>
     public class AgentsTableAdapter : adapterBase
     {
+        public System.Data.DataTable GetData(string searchVal)
+        {
+            return riempi(new System.Data.DataTable("Agents"), "SELECT * FROM Agents WHERE (COALESCE(@s, '') = '' OR Agente LIKE CONCAT('%', @s, '%')) ORDER BY Agente, ImpType, ProdType", "@s", searchVal);
+        }
+
+        public int Update(decimal Perc, string original_Agente, string original_ImpType, string original_ProdType)
+        {
+            return esegui("UPDATE Agents SET Perc = @p WHERE Agente = @a AND ImpType = @i AND ProdType = @pt",
+                "@p", Perc, "@a", original_Agente, "@i", original_ImpType, "@pt", original_ProdType);
+        }
+
         public int insertQuery(string Agente, string ImpType, string ProdType, decimal Perc)
         {
             return esegui("INSERT INTO Agents (Agente, ImpType, ProdType, Perc) VALUES (@ag, @it, @pt, @perc)", "@ag", Agente, "@it", ImpType, "@pt", ProdType, "@perc", Perc);
@@ -32,6 +57,16 @@ namespace C2P_Data.c2pDataSetTableAdapters
     /// </summary>
     public class PlantsTableAdapter : adapterBase
     {
+        public System.Data.DataTable GetData(string searchVal)
+        {
+            return riempi(new System.Data.DataTable("Plants"), "SELECT * FROM Plants WHERE (COALESCE(@s, '') = '' OR CodPlant LIKE CONCAT('%', @s, '%') OR Descr LIKE CONCAT('%', @s, '%')) ORDER BY CodPlant", "@s", searchVal);
+        }
+
+        public int Update(string Descr, decimal Charge, string original_CodPlant)
+        {
+            return esegui("UPDATE Plants SET Descr = @d, Charge = @ch WHERE CodPlant = @k", "@d", Descr ?? "", "@ch", Charge, "@k", original_CodPlant);
+        }
+
         public int insertQuery(string CodPlant, string Descr, decimal Charge)
         {
             return esegui("INSERT INTO Plants (CodPlant, Descr, Charge) VALUES (@cp, @d, @ch)", "@cp", CodPlant, "@d", Descr, "@ch", Charge);
@@ -43,6 +78,16 @@ namespace C2P_Data.c2pDataSetTableAdapters
     /// </summary>
     public class UtilitiesTableAdapter : adapterBase
     {
+        public System.Data.DataTable GetData(string searchVal)
+        {
+            return riempi(new System.Data.DataTable("Utilities"), "SELECT * FROM Utilities WHERE (COALESCE(@s, '') = '' OR CodPlant LIKE CONCAT('%', @s, '%')) ORDER BY CodPlant", "@s", searchVal);
+        }
+
+        public int Update(decimal EECost, decimal GasCost, string original_CodPlant)
+        {
+            return esegui("UPDATE Utilities SET EECost = @ee, GasCost = @gas WHERE CodPlant = @k", "@ee", EECost, "@gas", GasCost, "@k", original_CodPlant);
+        }
+
         /// <summary>
         /// aggiunge la riga degli stabilimenti che non l'hanno
         /// </summary>
@@ -57,6 +102,20 @@ namespace C2P_Data.c2pDataSetTableAdapters
     /// </summary>
     public class Cost2PlantTableAdapter : adapterBase
     {
+        public System.Data.DataTable GetData(string searchVal)
+        {
+            return riempi(new System.Data.DataTable("Cost2Plant"), "SELECT * FROM Cost2Plant WHERE (COALESCE(@s, '') = '' OR CodPlant LIKE CONCAT('%', @s, '%') OR CodItemGroup LIKE CONCAT('%', @s, '%')) ORDER BY CodPlant, CodItemGroup", "@s", searchVal);
+        }
+
+        public int Update(decimal NetProd01, decimal WSR01, decimal MSR01, decimal FC4UG01, decimal VC4UG01, decimal OH4UG01, decimal SC4UG01,
+            decimal NetProd04, decimal DSR, decimal FC4UG04, decimal VC4UG04, string original_CodPlant, string original_CodItemGroup)
+        {
+            return esegui("UPDATE Cost2Plant SET NetProd01 = @np1, WSR01 = @wsr, MSR01 = @msr, FC4UG01 = @fc1, VC4UG01 = @vc1, OH4UG01 = @oh1, SC4UG01 = @sc1,"
+                + " NetProd04 = @np4, DSR = @dsr, FC4UG04 = @fc4, VC4UG04 = @vc4 WHERE CodPlant = @k1 AND CodItemGroup = @k2",
+                "@np1", NetProd01, "@wsr", WSR01, "@msr", MSR01, "@fc1", FC4UG01, "@vc1", VC4UG01, "@oh1", OH4UG01, "@sc1", SC4UG01,
+                "@np4", NetProd04, "@dsr", DSR, "@fc4", FC4UG04, "@vc4", VC4UG04, "@k1", original_CodPlant, "@k2", original_CodItemGroup);
+        }
+
         /// <summary>
         /// aggiunge le coppie stabilimento / gruppo articoli che mancano
         /// </summary>
@@ -71,6 +130,38 @@ namespace C2P_Data.c2pDataSetTableAdapters
     /// </summary>
     public class ListValuesTableAdapter : adapterBase
     {
+        /// <summary>
+        /// valori della tabella scelta ("" = tutte) che contengono il testo cercato
+        /// </summary>
+        public System.Data.DataTable GetData(string TableName, string searchVal)
+        {
+            return riempi(new System.Data.DataTable("ListValues"), "SELECT * FROM ListValues WHERE (COALESCE(@t, '') = '' OR TableName = @t) AND (COALESCE(@s, '') = '' OR Value LIKE CONCAT('%', @s, '%') OR Label LIKE CONCAT('%', @s, '%') OR FieldName LIKE CONCAT('%', @s, '%')) ORDER BY TableName, FieldName, Ordinal, Value",
+                "@t", TableName, "@s", searchVal);
+        }
+
+        /// <summary>
+        /// tabelle presenti
+        /// </summary>
+        public System.Data.DataTable getTableNames()
+        {
+            return riempi(new System.Data.DataTable("TableNames"), "SELECT DISTINCT TableName FROM ListValues ORDER BY TableName");
+        }
+
+        /// <summary>
+        /// valori di una lista (drop-down) in ordine
+        /// </summary>
+        public System.Data.DataTable getList(string TableName, string FieldName)
+        {
+            return riempi(new System.Data.DataTable("ListValues"), "SELECT Value, Label FROM ListValues WHERE TableName = @t AND FieldName = @f ORDER BY Ordinal, Label",
+                "@t", TableName, "@f", FieldName);
+        }
+
+        public int Update(string Label, int Ordinal, string original_TableName, string original_FieldName, string original_Value)
+        {
+            return esegui("UPDATE ListValues SET Label = @l, Ordinal = @o WHERE TableName = @t AND FieldName = @f AND Value = @v",
+                "@l", Label ?? "", "@o", Ordinal, "@t", original_TableName, "@f", original_FieldName, "@v", original_Value);
+        }
+
         public int insertQuery(string TableName, string FieldName, string Value, string Label, int Ordinal)
         {
             return esegui("INSERT INTO ListValues (TableName, FieldName, Value, Label, Ordinal) VALUES (@t, @f, @v, @l, @o)",
@@ -86,6 +177,16 @@ namespace C2P_Data.DS_PackagesTableAdapters
     /// </summary>
     public class PackagesTableAdapter : adapterBase
     {
+        public System.Data.DataTable GetData(string searchVal)
+        {
+            return riempi(new System.Data.DataTable("Packages"), "SELECT * FROM Packages WHERE (COALESCE(@s, '') = '' OR CodPackag LIKE CONCAT('%', @s, '%') OR PkgDesc LIKE CONCAT('%', @s, '%')) ORDER BY CodPackag", "@s", searchVal);
+        }
+
+        public int Update(string PkgDesc, decimal PkgCost, int Num, string original_CodPackag)
+        {
+            return esegui("UPDATE Packages SET PkgDesc = @d, PkgCost = @c, Num = @n WHERE CodPackag = @k", "@d", PkgDesc ?? "", "@c", PkgCost, "@n", Num, "@k", original_CodPackag);
+        }
+
         public int insertQuery(string CodPackag, string PkgDesc, decimal PkgCost, int Num)
         {
             return esegui("INSERT INTO Packages (CodPackag, PkgDesc, PkgCost, Num) VALUES (@cp, @d, @c, @n)", "@cp", CodPackag, "@d", PkgDesc, "@c", PkgCost, "@n", Num);

@@ -1,0 +1,13 @@
+<%@ Page Title="listValues" Language="C#" MasterPageFile="~/Bootstrap.Master" AutoEventWireup="true" CodeBehind="listValues.aspx.cs" Inherits="C2P.listValues" %>
+<%@ Register Src="~/mod_ricercaGenerica.ascx" TagPrefix="uc" TagName="mod_ricercaGenerica" %>
+<%@ Register Src="~/mod_righePag.ascx" TagPrefix="uc" TagName="mod_righePag" %>
+<%@ Register Src="~/WebUserControls/mod_listValues.ascx" TagPrefix="uc" TagName="mod_listValues" %>
+<asp:Content ContentPlaceHolderID="Featured" runat="server">
+    <div class="row">
+        <div class="col-md-8"><uc:mod_ricercaGenerica ID="mod_ricercaGenerica" runat="server" /></div>
+        <div class="col-md-4"><uc:mod_righePag ID="mod_righePag1" runat="server" /></div>
+    </div>
+</asp:Content>
+<asp:Content ContentPlaceHolderID="Main" runat="server">
+    <uc:mod_listValues ID="mod_listValues1" runat="server" />
+</asp:Content>
