@@ -11,6 +11,7 @@ namespace C2P.Tests
     /// data layer, parte 2: catena di import del servizio, import CSV, listino costi standard,
     /// report margini
     /// </summary>
+    [Collection("coda import")]
     public class ImportsTests
     {
         private const string cartellaTest = "/tmp/c2p-test/";

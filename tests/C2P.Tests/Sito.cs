@@ -41,6 +41,16 @@ namespace C2P.Tests
         /// </summary>
         public string PostBack(string eventTarget, params string[] campi)
         {
+            var valori = campiNascosti(eventTarget);
+            for (int i = 0; i + 1 < campi.Length; i += 2)
+            {
+                valori[campi[i]] = campi[i + 1];
+            }
+            return leggi(client.PostAsync(azione(), new FormUrlEncodedContent(valori)).Result);
+        }
+
+        private Dictionary<string, string> campiNascosti(string eventTarget)
+        {
             var valori = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\""))
             {
@@ -48,12 +58,29 @@ namespace C2P.Tests
             }
             valori["__EVENTTARGET"] = eventTarget;
             valori["__EVENTARGUMENT"] = "";
-            for (int i = 0; i + 1 < campi.Length; i += 2)
+            return valori;
+        }
+
+        private Uri azione()
+        {
+            return new Uri(Url, WebUtility.HtmlDecode(Regex.Match(Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value));
+        }
+
+        /// <summary>
+        /// invio di un file con il pulsante indicato (form multipart)
+        /// </summary>
+        public string Upload(string pulsante, string campoFile, string nomeFile, string contentType, string contenuto)
+        {
+            var form = new MultipartFormDataContent();
+            foreach (var campo in campiNascosti(""))
             {
-                valori[campi[i]] = campi[i + 1];
+                form.Add(new StringContent(campo.Value), "\"" + campo.Key + "\"");
             }
-            string azione = WebUtility.HtmlDecode(Regex.Match(Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value);
-            return leggi(client.PostAsync(new Uri(Url, azione), new FormUrlEncodedContent(valori)).Result);
+            form.Add(new StringContent("Upload"), "\"" + pulsante + "\"");
+            var file = new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(contenuto));
+            file.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse(contentType);
+            form.Add(file, "\"" + campoFile + "\"", "\"" + nomeFile + "\"");
+            return leggi(client.PostAsync(azione(), form).Result);
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
-<%@ Page Title="Import" Language="C#" MasterPageFile="~/Site.Master" AutoEventWireup="true" CodeBehind="Import.aspx.cs" Inherits="C2P.Import" %>
+<%@ Page Title="Import" Language="C#" MasterPageFile="~/Bootstrap.Master" AutoEventWireup="true" CodeBehind="Import.aspx.cs" Inherits="C2P.Import" %>
 
 <%@ Register Src="~/ViewSwitcher.ascx" TagPrefix="ViewSwitcher" TagName="ViewSwitcher" %>
-<asp:Content ID="BodyContent" ContentPlaceHolderID="MainContent" runat="server">
+<asp:Content ID="BodyContent" ContentPlaceHolderID="Main" runat="server">
     <div class="container">
         <div class="row">
             <div >
@@ -73,6 +73,7 @@
                                 <%-- row dettaglio...--%>
                                 <asp:GridView ID="grViewTicket" runat="server" DataKeyNames="NumTicket" DataSourceID="odsTicket" AllowPaging="True" OnSelectedIndexChanged="grViewTicket_SelectedIndexChanged" BackColor="White" BorderColor="#CCCCCC" BorderStyle="None" BorderWidth="1px" CellPadding="3" GridLines="Horizontal" AllowSorting="true" CssClass="table">
                                     <Columns>
+                                        <asp:CommandField ShowSelectButton="true" ButtonType="Link" SelectText="&lt;i class=&quot;fa fa-search&quot;&gt;&lt;/i&gt;" />
                                         <asp:TemplateField HeaderText="event">
                                             <ItemTemplate>
                                                 <i class="<%# currIcon(Eval("DtElab"), Eval("DtFineElab"), Eval("FlgElab"), Eval("FlgOk"))%>"></i>
