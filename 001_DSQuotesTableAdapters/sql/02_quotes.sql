@@ -72,7 +72,7 @@ BEGIN
     SET q.ClientName = COALESCE(c.ClientName, q.CodClient),
         q.CodClientAssoc = c.CodClientAssoc, q.ClientNameAssoc = c.ClientNameAssoc,
         q.TranspZone = COALESCE(c.TranspZone, ''), q.KeyAM = COALESCE(c.KeyAM, ''),
-        q.Agente = COALESCE(c.Agente, q.Agente),
+        q.Agente = IF(q.Agente = '', COALESCE(c.Agente, ''), q.Agente),
         q.CodItemGroup = IF(q.CodItemGroup = '', COALESCE(i.CodItemGroup, ''), q.CodItemGroup),
         q.ItemDescr = i.ItemDescr, q.UnitWeight = COALESCE(i.UnitWeight, 0),
         q.CodifProfilo = i.CodifProfilo, q.ClasseMerc = i.ClasseMerc,

@@ -25,3 +25,34 @@ INSERT IGNORE INTO Vocabolario (Lingua, Lemma, Traduzione) VALUES
     ('EN', 'lblUser', 'User'),
     ('EN', 'lblDominio', 'Domain'),
     ('EN', 'btnCommit', 'OK');
+
+-- valori delle liste: rese (incoterms), esito offerta e motivo del KO
+INSERT IGNORE INTO ListValues (TableName, FieldName, Value, Label, Ordinal) VALUES
+    ('Quote', 'CodInco', 'EXW', 'EXW - Ex works', 1),
+    ('Quote', 'CodInco', 'FCA', 'FCA - Free carrier', 2),
+    ('Quote', 'CodInco', 'DAP', 'DAP - Delivered at place', 3),
+    ('Quote', 'CodInco', 'DDP', 'DDP - Delivered duty paid', 4),
+    ('Quote', 'OfferResult', 'TBD', 'To be defined', 1),
+    ('Quote', 'OfferResult', 'OK', 'Accepted', 2),
+    ('Quote', 'OfferResult', 'KO', 'Lost', 3),
+    ('Quote', 'KoReason', 'NA', '-', 1),
+    ('Quote', 'KoReason', 'PRICE', 'Price', 2),
+    ('Quote', 'KoReason', 'TIME', 'Delivery time', 3),
+    ('Quote', 'KoReason', 'OTHER', 'Other', 4);
+
+-- stati del workflow e messaggi delle e-mail di workflow ({0} = indirizzo dell'offerta)
+INSERT IGNORE INTO Vocabolario (Lingua, Lemma, Traduzione) VALUES
+    ('EN', 'IdxQState-00', 'Open'),
+    ('EN', 'IdxQState-01', 'Sent for approval'),
+    ('EN', 'IdxQState-02', 'Approved'),
+    ('EN', 'IdxQState-03', 'Released'),
+    ('EN', 'subjMailCreate', 'C2P: offer to approve'),
+    ('EN', 'objMailCreate', 'An offer waits for approval: <a href="{0}">{0}</a>'),
+    ('EN', 'subjMailApprove', 'C2P: offer approved'),
+    ('EN', 'objMailApprove', 'Your offer has been approved: <a href="{0}">{0}</a>'),
+    ('EN', 'subjMailReject', 'C2P: offer rejected'),
+    ('EN', 'objMailReject', 'Your offer has been rejected: <a href="{0}">{0}</a>'),
+    ('EN', 'subjMailRelease', 'C2P: offer released'),
+    ('EN', 'objMailRelease', 'An offer has been released: <a href="{0}">{0}</a>'),
+    ('EN', 'ERR-CS-EXT-001', 'Batch and base cost must be greater than zero.'),
+    ('EN', 'ERR-CS-EXT-002', 'Choose an alloy.');

@@ -2,7 +2,9 @@
 // lists and deletes files of a working folder) and gestEmail (mail via System.Net.Mail and the
 // host's mailSettings).
 using System;
+using System.Configuration;
 using System.IO;
+using System.Net.Configuration;
 using System.Net.Mail;
 
 namespace SteamWare
@@ -110,6 +112,13 @@ namespace SteamWare
                 using (MailMessage msg = new MailMessage(from, to, subject, body))
                 using (SmtpClient client = new SmtpClient())
                 {
+                    // consegna nella cartella di pickup del config (Mono non la applica da sé)
+                    SmtpSection smtp = ConfigurationManager.GetSection("system.net/mailSettings/smtp") as SmtpSection;
+                    if (smtp != null && smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                    {
+                        client.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                        client.PickupDirectoryLocation = smtp.SpecifiedPickupDirectory.PickupDirectoryLocation;
+                    }
                     msg.IsBodyHtml = true;
                     client.Send(msg);
                 }

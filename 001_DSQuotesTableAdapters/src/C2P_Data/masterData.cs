@@ -6,6 +6,14 @@ namespace C2P_Data.c2pDataSetTableAdapters
     public class RawMatTableAdapter : adapterBase
     {
         /// <summary>
+        /// elenco leghe (drop-down)
+        /// </summary>
+        public System.Data.DataTable getList()
+        {
+            return riempi(new System.Data.DataTable("RawMat"), "SELECT RawMat, CONCAT(RawMat, ' - ', RawMatDescr) AS Label, ExtraMatCost FROM RawMat ORDER BY RawMat");
+        }
+
+        /// <summary>
         /// griglia: leghe che contengono il testo cercato
         /// </summary>
         public System.Data.DataTable GetData(string searchVal)
@@ -35,6 +43,14 @@ namespace C2P_Data.c2pDataSetTableAdapters
     /// </summary>
     public class AgentsTableAdapter : adapterBase
     {
+        /// <summary>
+        /// nomi degli agenti (drop-down)
+        /// </summary>
+        public System.Data.DataTable getNames()
+        {
+            return riempi(new System.Data.DataTable("Agents"), "SELECT DISTINCT Agente FROM Agents ORDER BY Agente");
+        }
+
         public System.Data.DataTable GetData(string searchVal)
         {
             return riempi(new System.Data.DataTable("Agents"), "SELECT * FROM Agents WHERE (COALESCE(@s, '') = '' OR Agente LIKE CONCAT('%', @s, '%')) ORDER BY Agente, ImpType, ProdType", "@s", searchVal);
@@ -49,6 +65,17 @@ namespace C2P_Data.c2pDataSetTableAdapters
         public int insertQuery(string Agente, string ImpType, string ProdType, decimal Perc)
         {
             return esegui("INSERT INTO Agents (Agente, ImpType, ProdType, Perc) VALUES (@ag, @it, @pt, @perc)", "@ag", Agente, "@it", ImpType, "@pt", ProdType, "@perc", Perc);
+        }
+    }
+
+    /// <summary>
+    /// clienti (drop-down)
+    /// </summary>
+    public class ClientsTableAdapter : adapterBase
+    {
+        public System.Data.DataTable GetData()
+        {
+            return riempi(new System.Data.DataTable("Clients"), "SELECT CodClient, CONCAT(CodClient, ' - ', ClientName) AS Label FROM Clients ORDER BY ClientName");
         }
     }
 

@@ -158,7 +158,7 @@ namespace C2P.WebUserControls
 				decimal tmp = 0;
 				try
 				{
-					tmp += Convert.ToDecimal(txtBaseAl.Text.Replace(".", ","));
+					tmp += Convert.ToDecimal(txtBaseAl.Text.Replace(",", "."));
 				}
 				catch { }
 
@@ -173,7 +173,7 @@ namespace C2P.WebUserControls
 				decimal tmp = 0;
 				try
 				{
-					tmp += Convert.ToDecimal(txtExtraLega.Text.Replace(".", ","));
+					tmp += Convert.ToDecimal(txtExtraLega.Text.Replace(",", "."));
 				}
 				catch { }
 

@@ -58,11 +58,11 @@ namespace C2P_Data.DS_QuotesTableAdapters
         }
 
         /// <summary>
-        /// l'ultima offerta creata (CodQuote massimo)
+        /// l'ultima offerta creata (CodQuote massimo); senza offerte una riga vuota (CodQuote 0)
         /// </summary>
         public DS_Quotes.QuoteFull_QDataTable getLast()
         {
-            return riempi(new DS_Quotes.QuoteFull_QDataTable(), "SELECT * FROM QuoteFull_Q ORDER BY CodQuote DESC, QuoteRev DESC LIMIT 1");
+            return riempi(new DS_Quotes.QuoteFull_QDataTable(), "SELECT q.* FROM (SELECT 1) x LEFT JOIN (SELECT * FROM QuoteFull_Q ORDER BY CodQuote DESC, QuoteRev DESC LIMIT 1) q ON 1 = 1");
         }
 
         /// <summary>
@@ -100,6 +100,52 @@ namespace C2P_Data.DS_QuotesTableAdapters
                 + " AND (@st < 0 OR IdxQState = @st) AND (@sv = '' OR CONCAT_WS(' ', CodClient, ClientName, CodItem, ItemDescr, RawMat, Note) LIKE CONCAT('%', @sv, '%'))",
                 "@cc", CodClient ?? "", "@ci", CodItem ?? "", "@rm", RawMat ?? "", "@dtFrom", dtFrom, "@dtTo", dtTo, "@bMin", batchMin, "@bMax", batchMax,
                 "@qt", QuoteType ?? "*", "@st", IdxQState, "@sv", searchVal ?? "");
+        }
+
+        /// <summary>
+        /// testata: cliente, lega, costi materia prima, lotto, resa, agente, esito, nota; ricarica
+        /// le anagrafiche e ricalcola i costi
+        /// </summary>
+        public int updateHeader(string QuoteType, long CodQuote, int QuoteRev, string CodClient, string RawMat, decimal RawMatCost, decimal RawMatExtraCost,
+            int BatchQty, string CodInco, string Agente, string OfferResult, string KoReason, string Note)
+        {
+            int answ = esegui("UPDATE QuoteFull_S SET CodClient = @cc, RawMat = @rm, RawMatCost = @rmc, RawMatExtraCost = @rme, BatchQty = @bq, CodInco = @inco,"
+                + " Agente = @ag, OfferResult = @or, KoReason = @ko, Note = @note, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@cc", CodClient, "@rm", RawMat, "@rmc", RawMatCost, "@rme", RawMatExtraCost, "@bq", BatchQty, "@inco", CodInco, "@ag", Agente ?? "",
+                "@or", OfferResult, "@ko", KoReason ?? "NA", "@note", Note ?? "-", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+            esegui("CALL usp_QuoteLoadMaster(@qt, @cq, @qr)", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+            return answ;
+        }
+
+        /// <summary>
+        /// foglio costi: correzione dei costi unitari da anagrafica; ricalcola
+        /// </summary>
+        public int updateCosts(string QuoteType, long CodQuote, int QuoteRev, decimal EECost, decimal GasCost, decimal PackCost, decimal TranspCost)
+        {
+            int answ = esegui("UPDATE QuoteFull_S SET EECost = @ee, GasCost = @gas, PackCost = @pack, TranspCost = @tr, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@ee", EECost, "@gas", GasCost, "@pack", PackCost, "@tr", TranspCost, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+            esegui("CALL usp_QuoteCompute(@qt, @cq, @qr)", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+            return answ;
+        }
+
+        /// <summary>
+        /// quotazione: prezzo offerto; ricalcola provvigione e margine
+        /// </summary>
+        public int updatePrice(string QuoteType, long CodQuote, int QuoteRev, decimal PriceOff)
+        {
+            int answ = esegui("UPDATE QuoteFull_S SET PriceOff = @p, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@p", PriceOff, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+            esegui("CALL usp_QuoteCompute(@qt, @cq, @qr)", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+            return answ;
+        }
+
+        /// <summary>
+        /// le leghe per un articolo: isNew se l'articolo non è mai stato quotato in quella lega
+        /// </summary>
+        public System.Data.DataTable getVariants(string CodItem)
+        {
+            return riempi(new System.Data.DataTable("Variants"), "SELECT r.RawMat, r.RawMatDescr, r.ExtraMatCost, NOT EXISTS (SELECT 1 FROM QuoteFull_S q WHERE q.CodItem = @ci AND q.RawMat = r.RawMat) AS isNew FROM RawMat r ORDER BY r.RawMat",
+                "@ci", CodItem);
         }
 
         /// <summary>
@@ -149,6 +195,15 @@ namespace C2P_Data.DS_QuotesTableAdapters
         {
             return riempi(new DS_Quotes.QuoteListDataTable(), "SELECT * FROM QuoteList WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
                 "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+        }
+
+        /// <summary>
+        /// offerte del cliente / articolo / lega scelti ("" = tutti), le più recenti prima
+        /// </summary>
+        public DS_Quotes.QuoteListDataTable getBySearch(string codClient, string CodItem, string RawMat)
+        {
+            return riempi(new DS_Quotes.QuoteListDataTable(), "SELECT * FROM QuoteList WHERE (COALESCE(@cc, '') = '' OR CodClient = @cc) AND (COALESCE(@ci, '') = '' OR CodItem = @ci)"
+                + " AND (COALESCE(@rm, '') = '' OR RawMat = @rm) ORDER BY DtMod DESC LIMIT 100", "@cc", codClient, "@ci", CodItem, "@rm", RawMat);
         }
 
         /// <summary>

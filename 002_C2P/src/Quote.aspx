@@ -1,0 +1,5 @@
+<%@ Page Title="Quote" Language="C#" MasterPageFile="~/Bootstrap.Master" AutoEventWireup="true" CodeBehind="Quote.aspx.cs" Inherits="C2P.Quote" %>
+<%@ Register Src="~/WebUserControls/mod_QuoteDet.ascx" TagPrefix="uc" TagName="mod_QuoteDet" %>
+<asp:Content ContentPlaceHolderID="Main" runat="server">
+    <uc:mod_QuoteDet ID="mod_QuoteDet1" runat="server" />
+</asp:Content>
