@@ -156,7 +156,7 @@ CREATE TABLE QuoteFull_S (
     DiesTecLife          DECIMAL(18,6) NOT NULL,
     DiesCommLife         DECIMAL(18,6) NOT NULL,
     MonthSalesPrev       INT           NOT NULL,
-    DiesByClass          TINYINT(1)    NULL,
+    DiesByClass          TINYINT(1)    NULL DEFAULT 0,
     NumDiesInList        DECIMAL(18,6) NULL,
     NumDiesExaust        DECIMAL(18,6) NULL,
     CodPlant             VARCHAR(50)   NULL,

@@ -56,6 +56,24 @@ BEGIN
     WHERE QuoteType = pQuoteType AND CodQuote = pCodQuote AND QuoteRev = pQuoteRev;
 END //
 
+-- costi dello stabilimento dell'offerta: ricarico, utilities e costi del gruppo articoli
+CREATE PROCEDURE usp_QuoteLoadPlant(IN pQuoteType VARCHAR(1), IN pCodQuote BIGINT, IN pQuoteRev INT)
+BEGIN
+    UPDATE QuoteFull_S q
+        LEFT JOIN Plants pl ON pl.CodPlant = q.CodPlant
+        LEFT JOIN Utilities u ON u.CodPlant = q.CodPlant
+    SET q.Charge = COALESCE(pl.Charge, 0), q.EECost = COALESCE(u.EECost, 0), q.GasCost = COALESCE(u.GasCost, 0)
+    WHERE q.QuoteType = pQuoteType AND q.CodQuote = pCodQuote AND q.QuoteRev = pQuoteRev;
+    UPDATE QuoteFull_S q
+        LEFT JOIN Cost2Plant k ON k.CodPlant = q.CodPlant AND k.CodItemGroup = q.CodItemGroup
+    SET q.NetProd01_avg = COALESCE(k.NetProd01, 0), q.NetProd01 = COALESCE(k.NetProd01, 0),
+        q.WSR01_avg = COALESCE(k.WSR01, 0), q.MSR01_avg = COALESCE(k.MSR01, 0), q.DSR_avg = COALESCE(k.DSR, 0),
+        q.FC4UG01 = COALESCE(k.FC4UG01, 0), q.VC4UG01 = COALESCE(k.VC4UG01, 0),
+        q.OH4UG01 = COALESCE(k.OH4UG01, 0), q.SC4UG01 = COALESCE(k.SC4UG01, 0),
+        q.NetProd04 = COALESCE(k.NetProd04, 0), q.FC4UG04 = COALESCE(k.FC4UG04, 0), q.VC4UG04 = COALESCE(k.VC4UG04, 0)
+    WHERE q.QuoteType = pQuoteType AND q.CodQuote = pCodQuote AND q.QuoteRev = pQuoteRev;
+END //
+
 -- copia nell'offerta i dati delle anagrafiche (cliente, articolo, lega, stabilimento, imballo,
 -- trasporto); non tocca i valori di simulazione (_sim)
 CREATE PROCEDURE usp_QuoteLoadMaster(IN pQuoteType VARCHAR(1), IN pCodQuote BIGINT, IN pQuoteRev INT)
@@ -66,8 +84,6 @@ BEGIN
         LEFT JOIN RawMat r ON r.RawMat = q.RawMat
         LEFT JOIN DiesGroup d ON d.CodDiesGroup = i.CodDiesGroup
         LEFT JOIN Packages p ON p.CodPackag = i.CodPackag
-        LEFT JOIN Plants pl ON pl.CodPlant = i.CodPlant
-        LEFT JOIN Utilities u ON u.CodPlant = i.CodPlant
         LEFT JOIN TranspCost t ON t.TranspZone = c.TranspZone AND t.CodInco = q.CodInco
     SET q.ClientName = COALESCE(c.ClientName, q.CodClient),
         q.CodClientAssoc = c.CodClientAssoc, q.ClientNameAssoc = c.ClientNameAssoc,
@@ -81,22 +97,13 @@ BEGIN
         q.SamplePrice = COALESCE(i.SamplePrice, 0),
         q.DiesTecLife = COALESCE(i.DiesTecLife, d.DiesTecLife, 0), q.DiesCommLife = COALESCE(i.DiesCommLife, 0),
         q.MonthSalesPrev = COALESCE(i.MonthSalesPrev, 0),
-        q.CodPlant = i.CodPlant, q.Charge = COALESCE(pl.Charge, 0),
+        q.CodPlant = i.CodPlant,
         q.CodPackag = COALESCE(i.CodPackag, ''), q.PkgDesc = p.PkgDesc, q.PackCost = COALESCE(p.PkgCost, 0),
         q.PWeight = i.PWeight, q.PTare = i.PTare,
         q.FSR = 1 - COALESCE(r.ProcYield, 1),
-        q.EECost = COALESCE(u.EECost, 0), q.GasCost = COALESCE(u.GasCost, 0),
         q.TranspCost = COALESCE(t.TranspCost, 0)
     WHERE q.QuoteType = pQuoteType AND q.CodQuote = pCodQuote AND q.QuoteRev = pQuoteRev;
-    -- costi di stabilimento del gruppo articoli
-    UPDATE QuoteFull_S q
-        LEFT JOIN Cost2Plant k ON k.CodPlant = q.CodPlant AND k.CodItemGroup = q.CodItemGroup
-    SET q.NetProd01_avg = COALESCE(k.NetProd01, 0), q.NetProd01 = COALESCE(k.NetProd01, 0),
-        q.WSR01_avg = COALESCE(k.WSR01, 0), q.MSR01_avg = COALESCE(k.MSR01, 0), q.DSR_avg = COALESCE(k.DSR, 0),
-        q.FC4UG01 = COALESCE(k.FC4UG01, 0), q.VC4UG01 = COALESCE(k.VC4UG01, 0),
-        q.OH4UG01 = COALESCE(k.OH4UG01, 0), q.SC4UG01 = COALESCE(k.SC4UG01, 0),
-        q.NetProd04 = COALESCE(k.NetProd04, 0), q.FC4UG04 = COALESCE(k.FC4UG04, 0), q.VC4UG04 = COALESCE(k.VC4UG04, 0)
-    WHERE q.QuoteType = pQuoteType AND q.CodQuote = pCodQuote AND q.QuoteRev = pQuoteRev;
+    CALL usp_QuoteLoadPlant(pQuoteType, pCodQuote, pQuoteRev);
     CALL usp_QuoteCompute(pQuoteType, pCodQuote, pQuoteRev);
 END //
 
@@ -169,6 +176,25 @@ BEGIN
     DECLARE vRev INT;
     SELECT MAX(QuoteRev) + 1 INTO vRev FROM QuoteFull_S WHERE QuoteType = pQuoteType AND CodQuote = pCodQuote;
     CALL usp_QuoteCopy(pQuoteType, pCodQuote, pQuoteRev, pQuoteType, pCodQuote, vRev, pUserName);
+END //
+
+-- simulazione: dopo la modifica della testata ricarica solo cliente, lega, trasporto e costi di
+-- stabilimento (i dati dell'articolo sono quelli delle sezioni della simulazione)
+CREATE PROCEDURE usp_SimReload(IN pQuoteType VARCHAR(1), IN pCodQuote BIGINT, IN pQuoteRev INT)
+BEGIN
+    UPDATE QuoteFull_S q
+        LEFT JOIN Clients c ON c.CodClient = q.CodClient
+        LEFT JOIN RawMat r ON r.RawMat = q.RawMat
+        LEFT JOIN TranspCost t ON t.TranspZone = c.TranspZone AND t.CodInco = q.CodInco
+        LEFT JOIN DiesGroup d ON d.CodDiesGroup = q.CodDiesGroup
+        LEFT JOIN Packages p ON p.CodPackag = q.CodPackag
+    SET q.ClientName = COALESCE(c.ClientName, q.CodClient), q.TranspZone = COALESCE(c.TranspZone, ''), q.KeyAM = COALESCE(c.KeyAM, ''),
+        q.Agente = IF(q.Agente = '', COALESCE(c.Agente, ''), q.Agente),
+        q.FSR = 1 - COALESCE(r.ProcYield, 1), q.TranspCost = COALESCE(t.TranspCost, 0),
+        q.DiesPrice_avg = d.DiesPrice_avg, q.PkgDesc = p.PkgDesc, q.PackCost = COALESCE(p.PkgCost, 0)
+    WHERE q.QuoteType = pQuoteType AND q.CodQuote = pCodQuote AND q.QuoteRev = pQuoteRev;
+    CALL usp_QuoteLoadPlant(pQuoteType, pCodQuote, pQuoteRev);
+    CALL usp_QuoteCompute(pQuoteType, pCodQuote, pQuoteRev);
 END //
 
 DELIMITER ;

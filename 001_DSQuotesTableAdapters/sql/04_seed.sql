@@ -56,3 +56,9 @@ INSERT IGNORE INTO Vocabolario (Lingua, Lemma, Traduzione) VALUES
     ('EN', 'objMailRelease', 'An offer has been released: <a href="{0}">{0}</a>'),
     ('EN', 'ERR-CS-EXT-001', 'Batch and base cost must be greater than zero.'),
     ('EN', 'ERR-CS-EXT-002', 'Choose an alloy.');
+
+-- tipi matrice delle simulazioni
+INSERT IGNORE INTO ListValues (TableName, FieldName, Value, Label, Ordinal) VALUES
+    ('Sim', 'TipoDies', 'SOLID', 'Solid', 1),
+    ('Sim', 'TipoDies', 'HOLLOW', 'Hollow', 2),
+    ('Sim', 'TipoDies', 'SEMIHOLLOW', 'Semi-hollow', 3);

@@ -21,11 +21,9 @@ namespace C2P.Tests
         {
             Db.MasterData(k);
             var browser = Sito.Admin(string.Format("Quote?RawMat={0}R&CodItem={0}I", k));
-            string f = dett + "mod_Q_Header1$frmView$";
             Assert.Contains("0.3", browser.Html);
-            browser.PostBack(System.Text.RegularExpressions.Regex.Match(browser.Html, "__doPostBack\\(&#39;(" + System.Text.RegularExpressions.Regex.Escape(f) + "[^&]+)&#39;").Groups[1].Value,
-                f + "ddlQuoteType", "Q", f + "ddlCodClient", k + "C", f + "txtRawMatCost", "2.5", f + "txtRawMatExtraCost", "0.3",
-                f + "txtBatchQty", "5000", f + "ddlCodInco", "DAP", f + "txtNote", "test");
+            browser.SalvaForm(dett + "mod_Q_Header1$frmView", "ddlQuoteType", "Q", "ddlCodClient", k + "C", "txtRawMatCost", "2.5", "txtRawMatExtraCost", "0.3",
+                "txtBatchQty", "5000", "ddlCodInco", "DAP", "txtNote", "test");
             Assert.Equal("/Quote", browser.Url.AbsolutePath);
             Assert.Contains("QuoteType=Q", browser.Url.Query);
             return browser;
@@ -57,9 +55,7 @@ namespace C2P.Tests
 
             browser.PostBack(dett + "lbHeader");
             browser.PostBack(dett + "lbHeader");
-            string f = dett + "mod_Q_Header1$frmView$";
-            string salva = System.Text.RegularExpressions.Regex.Match(browser.Html, "__doPostBack\\(&#39;(" + System.Text.RegularExpressions.Regex.Escape(f) + "ctl[0-9]+)&#39;").Groups[1].Value;
-            browser.PostBack(salva, f + "txtBatchQty", "10000");
+            browser.SalvaForm(dett + "mod_Q_Header1$frmView", "txtBatchQty", "10000");
             browser.PostBack(dett + "lbCosts");
             Assert.Contains("0.7167", browser.Html);
             Assert.Equal(10000, Convert.ToInt32(Db.Scalar("SELECT BatchQty FROM QuoteFull_S WHERE QuoteType = 'Q' AND CodQuote = @p0", codQuote(browser))));
@@ -72,9 +68,7 @@ namespace C2P.Tests
             var browser = nuovaOfferta(k);
             long cod = codQuote(browser);
             browser.PostBack(dett + "lbQuotation");
-            string f = dett + "mod_Q_Quot1$frmView$";
-            string salva = System.Text.RegularExpressions.Regex.Match(browser.Html, "__doPostBack\\(&#39;(" + System.Text.RegularExpressions.Regex.Escape(f) + "ctl[0-9]+)&#39;").Groups[1].Value;
-            browser.PostBack(salva, f + "txtPriceOff", "6.5");
+            browser.SalvaForm(dett + "mod_Q_Quot1$frmView", "txtPriceOff", "6.5");
             Assert.Equal(6.5m, Convert.ToDecimal(Db.Scalar("SELECT PriceOff FROM QuoteFull_S WHERE QuoteType = 'Q' AND CodQuote = @p0", cod)));
 
             foreach (var passo in new[] { Tuple.Create("lbCreateOffer", 1, "Sent for approval"), Tuple.Create("lbApprove", 2, "Approved"), Tuple.Create("lbRelease", 3, "Released") })

@@ -98,6 +98,22 @@ namespace C2P.Tests
         }
 
         /// <summary>
+        /// salva la FormView in modifica (o inserimento) del controllo indicato con i valori dei campi
+        /// (suffisso, valore)
+        /// </summary>
+        public string SalvaForm(string formView, params string[] campi)
+        {
+            string salva = Regex.Match(Html, "__doPostBack\\(&#39;(" + Regex.Escape(formView) + "\\$ctl[0-9]+)&#39;").Groups[1].Value;
+            var valori = new List<string>();
+            for (int i = 0; i + 1 < campi.Length; i += 2)
+            {
+                valori.Add(formView + "$" + campi[i]);
+                valori.Add(campi[i + 1]);
+            }
+            return PostBack(salva, valori.ToArray());
+        }
+
+        /// <summary>
         /// modifica la prima riga della griglia: Edit, i campi indicati (suffisso o title,
         /// valore), Update
         /// </summary>

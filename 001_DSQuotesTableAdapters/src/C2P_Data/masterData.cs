@@ -80,10 +80,26 @@ namespace C2P_Data.c2pDataSetTableAdapters
     }
 
     /// <summary>
+    /// gruppi prodotto degli articoli (drop-down)
+    /// </summary>
+    public class ItemsTableAdapter : adapterBase
+    {
+        public System.Data.DataTable getGroups()
+        {
+            return riempi(new System.Data.DataTable("ItemGroups"), "SELECT DISTINCT CodItemGroup FROM (SELECT CodItemGroup FROM Items UNION SELECT CodItemGroup FROM Cost2Plant) g WHERE CodItemGroup <> '' ORDER BY CodItemGroup");
+        }
+    }
+
+    /// <summary>
     /// stabilimenti
     /// </summary>
     public class PlantsTableAdapter : adapterBase
     {
+        public System.Data.DataTable getList()
+        {
+            return riempi(new System.Data.DataTable("Plants"), "SELECT CodPlant, CONCAT(CodPlant, ' - ', Descr) AS Label FROM Plants ORDER BY CodPlant");
+        }
+
         public System.Data.DataTable GetData(string searchVal)
         {
             return riempi(new System.Data.DataTable("Plants"), "SELECT * FROM Plants WHERE (COALESCE(@s, '') = '' OR CodPlant LIKE CONCAT('%', @s, '%') OR Descr LIKE CONCAT('%', @s, '%')) ORDER BY CodPlant", "@s", searchVal);
@@ -204,6 +220,11 @@ namespace C2P_Data.DS_PackagesTableAdapters
     /// </summary>
     public class PackagesTableAdapter : adapterBase
     {
+        public System.Data.DataTable getList()
+        {
+            return riempi(new System.Data.DataTable("Packages"), "SELECT CodPackag, CONCAT(CodPackag, ' - ', PkgDesc) AS Label FROM Packages ORDER BY CodPackag");
+        }
+
         public System.Data.DataTable GetData(string searchVal)
         {
             return riempi(new System.Data.DataTable("Packages"), "SELECT * FROM Packages WHERE (COALESCE(@s, '') = '' OR CodPackag LIKE CONCAT('%', @s, '%') OR PkgDesc LIKE CONCAT('%', @s, '%')) ORDER BY CodPackag", "@s", searchVal);

@@ -193,7 +193,7 @@ namespace C2P.WebUserControls
             TextBox txtSrc = (TextBox)sender;
             using (var tblRMD = DtProxy.man.taRMD.getByKey(RawMat))
             {
-                txtSrc.Text = tblRMD[0].ExtraMatCost.ToString();
+                txtSrc.Text = tblRMD.Count > 0 ? tblRMD[0].ExtraMatCost.ToString() : "";
             }
         }
 

@@ -139,6 +139,67 @@ namespace C2P_Data.DS_QuotesTableAdapters
             return answ;
         }
 
+        private static int ricarica(string QuoteType, long CodQuote, int QuoteRev, int righe)
+        {
+            esegui("CALL usp_SimReload(@qt, @cq, @qr)", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+            return righe;
+        }
+
+        /// <summary>
+        /// simulazione, testata: cliente, gruppo prodotto, lega e costi, lotto, resa, agente, esito,
+        /// nota; i dati delle sezioni restano, si ricalcola
+        /// </summary>
+        public int updateSimHeader(string QuoteType, long CodQuote, int QuoteRev, string CodClient, string CodItemGroup, string RawMat, decimal RawMatCost,
+            decimal RawMatExtraCost, int BatchQty, string CodInco, string Agente, string OfferResult, string KoReason, string Note)
+        {
+            return ricarica(QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodClient = @cc, CodItemGroup = @cig, RawMat = @rm, RawMatCost = @rmc, RawMatExtraCost = @rme,"
+                + " BatchQty = @bq, CodInco = @inco, Agente = @ag, OfferResult = @or, KoReason = @ko, Note = @note, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@cc", CodClient, "@cig", CodItemGroup, "@rm", RawMat, "@rmc", RawMatCost, "@rme", RawMatExtraCost, "@bq", BatchQty, "@inco", CodInco, "@ag", Agente ?? "",
+                "@or", OfferResult, "@ko", KoReason ?? "NA", "@note", Note ?? "-", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
+        }
+
+        /// <summary>
+        /// valore facoltativo digitato: null se vuoto
+        /// </summary>
+        private static decimal? numOrNull(string valore)
+        {
+            return string.IsNullOrWhiteSpace(valore) ? (decimal?)null : decimal.Parse(valore, System.Globalization.CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// simulazione, matrici
+        /// </summary>
+        public int updateSimDies(string QuoteType, long CodQuote, int QuoteRev, string CodDiesGroup, string DiamDies, string HoleNumDies, decimal DiesPrice,
+            decimal SamplePrice, decimal DiesPriceClientQuote, decimal DiesTecLife, decimal DiesCommLife, int MonthSalesPrev, bool DiesByClass)
+        {
+            return ricarica(QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodDiesGroup = @dg, DiamDies = @diam, HoleNumDies = @holes, DiesPrice = @dp,"
+                + " SamplePrice = @sp, DiesPriceClientQuote = @dpc, DiesTecLife = @life, DiesCommLife = @comm, MonthSalesPrev = @msp, DiesByClass = @byc, DtMod = NOW()"
+                + " WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@dg", CodDiesGroup, "@diam", numOrNull(DiamDies), "@holes", numOrNull(HoleNumDies), "@dp", DiesPrice, "@sp", SamplePrice, "@dpc", DiesPriceClientQuote,
+                "@life", DiesTecLife, "@comm", DiesCommLife, "@msp", MonthSalesPrev, "@byc", DiesByClass, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
+        }
+
+        /// <summary>
+        /// simulazione, parametri di estrusione: stabilimento, tipo matrice, peso al metro, sfridi di
+        /// simulazione
+        /// </summary>
+        public int updateSimExtrPar(string QuoteType, long CodQuote, int QuoteRev, string CodPlant, string TipoDies, decimal UnitWeight, decimal WSR01_sim, decimal MSR01_sim)
+        {
+            return ricarica(QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodPlant = @cp, TipoDies = @td, UnitWeight = @uw, WSR01_sim = @wsr, MSR01_sim = @msr, DtMod = NOW()"
+                + " WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@cp", CodPlant, "@td", TipoDies, "@uw", UnitWeight, "@wsr", WSR01_sim, "@msr", MSR01_sim, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
+        }
+
+        /// <summary>
+        /// simulazione, imballo: collo, pesi, scarto di simulazione
+        /// </summary>
+        public int updateSimPackPar(string QuoteType, long CodQuote, int QuoteRev, string CodPackag, string PWeight, string PTare, decimal DSR_sim)
+        {
+            return ricarica(QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodPackag = @pk, PWeight = @pw, PTare = @pt, DSR_sim = @dsr, DtMod = NOW()"
+                + " WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@pk", CodPackag ?? "", "@pw", numOrNull(PWeight), "@pt", numOrNull(PTare), "@dsr", DSR_sim, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
+        }
+
         /// <summary>
         /// le leghe per un articolo: isNew se l'articolo non è mai stato quotato in quella lega
         /// </summary>
