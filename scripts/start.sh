@@ -26,7 +26,7 @@ stop_all
 start_db
 create_db C2P
 build_all
-mkdir -p "$RUN" "$DATA"/{import,archive,logs,pdf,mail,eventlog}
+mkdir -p "$RUN" "$DATA"/{import,archive,logs,pdf,mail,eventlog} "$ROOT"/002_C2P/src/temp "$ROOT"/004_C2PReport/src/temp
 
 # pacchetti front-end del markup (non versionati)
 for site in 002_C2P/src 004_C2PReport/src; do

@@ -62,3 +62,24 @@ INSERT IGNORE INTO ListValues (TableName, FieldName, Value, Label, Ordinal) VALU
     ('Sim', 'TipoDies', 'SOLID', 'Solid', 1),
     ('Sim', 'TipoDies', 'HOLLOW', 'Hollow', 2),
     ('Sim', 'TipoDies', 'SEMIHOLLOW', 'Semi-hollow', 3);
+
+-- filtri e scelte dell'archivio offerte
+INSERT IGNORE INTO ListValues (TableName, FieldName, Value, Label, Ordinal) VALUES
+    ('Archive', 'Period', '1', 'Free dates', 1),
+    ('Archive', 'Period', '2', 'Today', 2),
+    ('Archive', 'Period', '3', 'Yesterday', 3),
+    ('Archive', 'Period', '4', 'This week', 4),
+    ('Archive', 'Period', '5', 'Last 7 days', 5),
+    ('Archive', 'Period', '6', 'This month', 6),
+    ('Archive', 'Period', '7', 'Last 30 days', 7),
+    ('Archive', 'Period', '8', 'Last 366 days', 8),
+    ('Archive', 'QState', '-1', 'All', 1),
+    ('Archive', 'QState', '0', 'Open', 2),
+    ('Archive', 'QState', '1', 'Sent', 3),
+    ('Archive', 'QState', '2', 'Approved', 4),
+    ('Archive', 'QState', '3', 'Released', 5),
+    ('Archive', 'QuoteType', '*', 'All', 1),
+    ('Archive', 'QuoteType', 'Q', 'Quotes', 2),
+    ('Archive', 'QuoteType', 'S', 'Simulations', 3),
+    ('Archive', 'TypeDoc', 'ReportOff', 'Cost sheet', 1),
+    ('Archive', 'TypeDoc', 'OffertDOC', 'Offer', 2);

@@ -60,8 +60,8 @@ namespace C2P.WebUserControls
         /// </summary>
         private void setSliderVal()
         {
-            int dateLow = Convert.ToInt32(mod_selPeriodo1.intervalloAnalisi.inizio.ToString("yyMMdd0000"));
-            int dateHigh = Convert.ToInt32(mod_selPeriodo1.intervalloAnalisi.fine.ToString("yyMMdd0000"));
+            long dateLow = Convert.ToInt64(mod_selPeriodo1.intervalloAnalisi.inizio.ToString("yyMMdd0000"));
+            long dateHigh = Convert.ToInt64(mod_selPeriodo1.intervalloAnalisi.fine.ToString("yyMMdd0000"));
             var dt = DtProxy.man.taQFQ.getMinMax(dateLow, dateHigh);
             try
             {

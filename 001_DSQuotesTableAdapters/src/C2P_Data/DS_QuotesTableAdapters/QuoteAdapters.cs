@@ -95,11 +95,26 @@ namespace C2P_Data.DS_QuotesTableAdapters
         /// </summary>
         public object fullDataCount(string CodClient, string CodItem, string RawMat, DateTime dtFrom, DateTime dtTo, int batchMin, int batchMax, string QuoteType, int IdxQState, string searchVal)
         {
-            return scalare("SELECT COUNT(*) FROM QuoteFull_Q WHERE (@cc = '' OR CodClient = @cc) AND (@ci = '' OR CodItem = @ci) AND (@rm = '' OR RawMat = @rm)"
-                + " AND DtIns >= @dtFrom AND DtIns < @dtTo AND BatchQty BETWEEN @bMin AND @bMax AND (@qt = '*' OR QuoteType = @qt)"
-                + " AND (@st < 0 OR IdxQState = @st) AND (@sv = '' OR CONCAT_WS(' ', CodClient, ClientName, CodItem, ItemDescr, RawMat, Note) LIKE CONCAT('%', @sv, '%'))",
-                "@cc", CodClient ?? "", "@ci", CodItem ?? "", "@rm", RawMat ?? "", "@dtFrom", dtFrom, "@dtTo", dtTo, "@bMin", batchMin, "@bMax", batchMax,
-                "@qt", QuoteType ?? "*", "@st", IdxQState, "@sv", searchVal ?? "");
+            return scalare("SELECT COUNT(*)" + filtroArchivio, parametriArchivio(CodClient, CodItem, RawMat, dtFrom, dtTo, batchMin, batchMax, QuoteType, IdxQState, searchVal));
+        }
+
+        /// <summary>
+        /// le offerte dell'archivio con gli stessi filtri di fullDataCount, le più recenti prima
+        /// </summary>
+        public System.Data.DataTable getArchive(string CodClient, string CodItem, string RawMat, DateTime dtFrom, DateTime dtTo, int batchMin, int batchMax, string QuoteType, int IdxQState, string searchVal)
+        {
+            return riempi(new System.Data.DataTable("Archive"), "SELECT QuoteType, CodQuote, QuoteRev, IdxQState, CodClient, ClientName, CodItem, ItemDescr, RawMat, BatchQty, CodInco, PriceOff, FVC, NetMar, OfferResult, UserMod, DtIns"
+                + filtroArchivio + " ORDER BY DtIns DESC, CodQuote DESC, QuoteRev DESC", parametriArchivio(CodClient, CodItem, RawMat, dtFrom, dtTo, batchMin, batchMax, QuoteType, IdxQState, searchVal));
+        }
+
+        private const string filtroArchivio = " FROM QuoteFull_Q WHERE (@cc = '' OR CodClient = @cc) AND (@ci = '' OR CodItem = @ci) AND (@rm = '' OR RawMat = @rm)"
+            + " AND DtIns >= @dtFrom AND DtIns < @dtTo AND BatchQty BETWEEN @bMin AND @bMax AND (@qt = '*' OR QuoteType = @qt)"
+            + " AND (@st < 0 OR IdxQState = @st) AND (@sv = '' OR CONCAT_WS(' ', CodClient, ClientName, CodItem, ItemDescr, RawMat, Note) LIKE CONCAT('%', @sv, '%'))";
+
+        private static object[] parametriArchivio(string CodClient, string CodItem, string RawMat, DateTime dtFrom, DateTime dtTo, int batchMin, int batchMax, string QuoteType, int IdxQState, string searchVal)
+        {
+            return new object[] { "@cc", CodClient ?? "", "@ci", CodItem ?? "", "@rm", RawMat ?? "", "@dtFrom", dtFrom, "@dtTo", dtTo, "@bMin", batchMin, "@bMax", batchMax,
+                "@qt", QuoteType ?? "*", "@st", IdxQState, "@sv", searchVal ?? "" };
         }
 
         /// <summary>
@@ -265,6 +280,14 @@ namespace C2P_Data.DS_QuotesTableAdapters
         {
             return riempi(new DS_Quotes.QuoteListDataTable(), "SELECT * FROM QuoteList WHERE (COALESCE(@cc, '') = '' OR CodClient = @cc) AND (COALESCE(@ci, '') = '' OR CodItem = @ci)"
                 + " AND (COALESCE(@rm, '') = '' OR RawMat = @rm) ORDER BY DtMod DESC LIMIT 100", "@cc", codClient, "@ci", CodItem, "@rm", RawMat);
+        }
+
+        /// <summary>
+        /// tutte le revisioni di un'offerta
+        /// </summary>
+        public DS_Quotes.QuoteListDataTable getRevisions(string QuoteType, long CodQuote)
+        {
+            return riempi(new DS_Quotes.QuoteListDataTable(), "SELECT * FROM QuoteList WHERE QuoteType = @qt AND CodQuote = @cq ORDER BY QuoteRev DESC", "@qt", QuoteType, "@cq", CodQuote);
         }
 
         /// <summary>

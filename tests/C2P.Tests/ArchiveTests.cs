@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace C2P.Tests
+{
+    /// <summary>
+    /// archivio offerte, storico revisioni, stampe (sito report e stampa lato server)
+    /// </summary>
+    public class ArchiveTests
+    {
+        private const string arc = "ctl00$Main$mod_OffersArchive1$";
+
+        private static long nuovaOfferta(string k, int lotto)
+        {
+            return C2P_Data.DtProxy.man.taQFQ.insertNew("Q", k + "C", k + "I", "", k + "R", 2.5m, 0.3m, lotto, "DAP", "archivio", "admin@c2p.local")[0].CodQuote;
+        }
+
+        /// <summary>
+        /// archivio filtrato per il cliente e il tipo Q
+        /// </summary>
+        private static Sito archivio(string k)
+        {
+            var browser = Sito.Admin("OffersArchive");
+            string chiave = browser.Campo("acClient$hiddenFieldID");
+            browser.PostBack(chiave, chiave, k + "C");
+            string tipo = browser.Campo("rblTipo");
+            browser.PostBack(tipo, tipo, "Q");
+            browser.PostBack(arc + "lbtSearch");
+            return browser;
+        }
+
+        [Fact]
+        public void Archive_FindsTheQuotesOfClientAndPeriod_PrintsTheSelected()
+        {
+            string k = Db.NewCode();
+            Db.MasterData(k);
+            long q1 = nuovaOfferta(k, 5000), q2 = nuovaOfferta(k, 6000);
+            var browser = archivio(k);
+            Assert.Equal(2, Regex.Matches(browser.Html, "name=\"[^\"]*chkSelect\"").Count);
+            Assert.Contains("2 (2)", browser.Html);
+
+            string tutti = browser.Campo("chkAll");
+            browser.PostBack(tutti, tutti, "on");
+            var scelti = Regex.Matches(browser.Html, "name=\"([^\"]*chkSelect)\"").Cast<Match>().SelectMany(m => new[] { m.Groups[1].Value, "on" }).ToList();
+            scelti.AddRange(new[] { tutti, "on" });
+            browser.PostBack(arc + "lbPrint", scelti.ToArray());
+            Assert.Equal("/RepOffers", browser.Url.AbsolutePath);
+            string report = System.Net.WebUtility.HtmlDecode(Regex.Match(browser.Html, "<iframe[^>]*src=\"([^\"]*)\"").Groups[1].Value);
+            browser.Get(report.TrimStart('/'));
+            Assert.Contains("<td>" + q1 + "</td>", browser.Html);
+            Assert.Contains("<td>" + q2 + "</td>", browser.Html);
+        }
+
+        [Fact]
+        public void Archive_APeriodWithoutQuotesShowsNone()
+        {
+            string k = Db.NewCode();
+            Db.MasterData(k);
+            nuovaOfferta(k, 5000);
+            var browser = archivio(k);
+            string periodo = browser.Campo("ddlSelPeriodo");
+            browser.PostBack(periodo, periodo, "3");
+            browser.PostBack(arc + "mod_selPeriodo1$btnUpdate");
+            browser.PostBack(arc + "lbtSearch");
+            Assert.Equal(0, Regex.Matches(browser.Html, "name=\"[^\"]*chkSelect\"").Count);
+            Assert.Contains("0 (0)", browser.Html);
+        }
+
+        [Fact]
+        public void RevisionHistory_DuplicatesTheSelectedRevision()
+        {
+            string k = Db.NewCode();
+            Db.MasterData(k);
+            long cod = nuovaOfferta(k, 5000);
+            var browser = Sito.Admin("RevisionHistory?QuoteType=Q&CodQuote=" + cod);
+            string riga = browser.Campo("chkSelect");
+            browser.PostBack(riga, riga, "on");
+            browser.PostBack("ctl00$Main$lbDuplicate", riga, "on");
+            Assert.Equal("/Quote", browser.Url.AbsolutePath);
+            long copia = Convert.ToInt64(Regex.Match(browser.Url.Query, "CodQuote=([0-9]+)").Groups[1].Value);
+            Assert.NotEqual(cod, copia);
+            Assert.Equal(k + "I", Db.Scalar("SELECT CodItem FROM QuoteFull_S WHERE QuoteType = 'Q' AND CodQuote = @p0", copia));
+        }
+
+        [Fact]
+        public void ServerPrintTest_WritesItsPdfCopy()
+        {
+            string oggi = "/var/lib/c2p/pdf/" + DateTime.Now.ToString("yyyy/MM/dd");
+            int prima = Directory.Exists(oggi) ? Directory.GetFiles(oggi, "*.pdf").Length : 0;
+            var browser = new Sito();
+            browser.Get("C2PReport/Default.aspx");
+            browser.PostBack("", "btnReport", "Print");
+            Assert.Contains("Impiegati", browser.Html);
+            Assert.Equal(prima + 1, Directory.GetFiles(oggi, "*.pdf").Length);
+            Assert.StartsWith("%PDF", File.ReadAllText(Directory.GetFiles(oggi, "*.pdf").OrderBy(File.GetLastWriteTime).Last()));
+        }
+    }
+}
