@@ -141,6 +141,24 @@ namespace C2P_Data.DS_UtilityTableAdapters
     public class OrdersHistTableAdapter : importCsvAdapter
     {
         /// <summary>
+        /// righe ordine importate e ancora in coda: numero, quantità, periodo
+        /// </summary>
+        public DataTable getNewStats()
+        {
+            return riempi(new DataTable("NewStats"), "SELECT COUNT(*) AS NumOrders, COALESCE(SUM(Qty), 0) AS TotQty, MIN(DtOrder) AS FirstOrder, MAX(DtOrder) AS LastOrder FROM OrdersHist WHERE CodQuote IS NULL");
+        }
+
+        /// <summary>
+        /// righe ordine acquisite: prezzo reale contro costo calcolato e margine
+        /// </summary>
+        public DataTable getActStats()
+        {
+            return riempi(new DataTable("ActStats"), "SELECT COUNT(*) AS NumOrders, COALESCE(SUM(o.Qty), 0) AS TotQty, AVG(o.Price) AS AvgPrice, AVG(q.FVC * (1 + q.Charge)) AS AvgFullCost,"
+                + " AVG(q.NetMar) AS AvgNetMar, COALESCE(SUM(q.NetMar * o.Qty), 0) AS TotNetMar, COALESCE(SUM(q.NetMar < 0), 0) AS NegativeOrders"
+                + " FROM OrdersHist o JOIN QuoteFull_S q ON q.QuoteType = o.QuoteType AND q.CodQuote = o.CodQuote AND q.QuoteRev = 0");
+        }
+
+        /// <summary>
         /// righe ordine ancora da calcolare
         /// </summary>
         public DS_Utility.RecordsDataTable countRemaining()
@@ -190,6 +208,14 @@ namespace C2P_Data.DS_UtilityTableAdapters
     /// </summary>
     public class StdCostListTableAdapter : adapterBase
     {
+        /// <summary>
+        /// le date dei listini presenti, la più recente prima
+        /// </summary>
+        public DataTable getDates()
+        {
+            return riempi(new DataTable("Dates"), "SELECT DISTINCT DataRif, DATE_FORMAT(STR_TO_DATE(DataRif, '%Y%m%d'), '%d/%m/%Y') AS Label FROM StdCostList ORDER BY DataRif DESC");
+        }
+
         public DataTable getByDate(int DataRif)
         {
             return riempi(new DataTable("StdCostList"), "SELECT * FROM v_StdCostList WHERE DataRif = @d ORDER BY CodItem, RawMat", "@d", DataRif);
