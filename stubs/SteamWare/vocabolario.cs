@@ -96,4 +96,48 @@ namespace SteamWare
             dbLayer.esegui("INSERT IGNORE INTO Vocabolario (Lingua, Lemma, Traduzione) SELECT Lingua, @Lemma, @Lemma FROM (SELECT Lingua FROM Vocabolario UNION SELECT 'EN') l", "@Lemma", lemma);
         }
     }
+
+    /// <summary>
+    /// una traduzione di un lemma
+    /// </summary>
+    public class voceVocabolario
+    {
+        public string Lingua { get; set; }
+        public string Lemma { get; set; }
+        public string Traduzione { get; set; }
+    }
+
+    /// <summary>
+    /// griglie del vocabolario: righe per testo cercato o per lemma, modifica della traduzione
+    /// (ogni modifica svuota la cache)
+    /// </summary>
+    public class VocabolarioTableAdapter
+    {
+        public DataTable GetData(string searchVal)
+        {
+            return dbLayer.riempi(new DataTable("Vocabolario"),
+                "SELECT Lingua, Lemma, Traduzione FROM Vocabolario WHERE COALESCE(@s, '') = '' OR Lemma LIKE CONCAT('%', @s, '%') OR Traduzione LIKE CONCAT('%', @s, '%') ORDER BY Lemma, Lingua",
+                "@s", searchVal);
+        }
+
+        /// <summary>
+        /// le traduzioni di un lemma (oggetti, non righe: la griglia le rilega più volte per richiesta)
+        /// </summary>
+        public List<voceVocabolario> getByLemma(string lemma)
+        {
+            var answ = new List<voceVocabolario>();
+            foreach (DataRow riga in dbLayer.riempi(new DataTable("Vocabolario"), "SELECT Lingua, Lemma, Traduzione FROM Vocabolario WHERE Lemma = @l ORDER BY Lingua", "@l", lemma).Rows)
+            {
+                answ.Add(new voceVocabolario { Lingua = (string)riga["Lingua"], Lemma = (string)riga["Lemma"], Traduzione = (string)riga["Traduzione"] });
+            }
+            return answ;
+        }
+
+        public int UpdateQuery(string Traduzione, string original_Lingua, string original_Lemma)
+        {
+            int answ = dbLayer.esegui("UPDATE Vocabolario SET Traduzione = @t WHERE Lingua = @lin AND Lemma = @lem", "@t", Traduzione ?? "", "@lin", original_Lingua, "@lem", original_Lemma);
+            DataWrap.DW.resetVocabolario();
+            return answ;
+        }
+    }
 }

@@ -5,10 +5,10 @@ namespace C2P.RemoteWS {
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="updateLemma", WrapperNamespace="http://www.vendor.example/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     public partial class updateLemmaRequest {
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.vendor.example/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="updateLemma", Namespace="http://www.vendor.example/", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public C2P.RemoteWS.updateLemmaRequestBody Body;
         
