@@ -87,6 +87,23 @@ namespace C2P.Tests
         }
 
         [Fact]
+        public void StartPage_ListsTheQuotesOfThePickedClient_LoadsAndOpensOne()
+        {
+            string k = Db.NewCode();
+            Db.MasterData(k);
+            long cod = C2P_Data.DtProxy.man.taQFQ.insertNew("Q", k + "C", k + "I", "", k + "R", 2.5m, 0.3m, 7000, "DAP", "n", "admin@c2p.local")[0].CodQuote;
+            var browser = Sito.Admin("Default");
+            string cliente = browser.Campo("acCliente$hiddenFieldID");
+            browser.PostBack(cliente, cliente, k + "C");
+            Assert.Contains("<td>" + cod + "</td>", browser.Html);
+            browser.PostBack("ctl00$Main$mod_QuoteList1$grView$ctl02$ctl00");
+            Assert.Matches("value=\"7000\"", browser.Html);
+            browser.PostBack("ctl00$Main$mod_QuoteList1$grView$ctl02$ctl01");
+            Assert.Equal("/QuoteDet", browser.Url.AbsolutePath);
+            Assert.Contains("CodQuote=" + cod, browser.Url.Query);
+        }
+
+        [Fact]
         public void MakeSim_ChecksItsInputs_ThenOpensTheSimulation()
         {
             string k = Db.NewCode();

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="mod_OffersArchive.ascx.cs" Inherits="C2P.WebUserControls.mod_OffersArchive" %>
+<%@ Register TagPrefix="c2p" Namespace="C2P.WebUserControls" Assembly="C2P" %>
 <%@ Register Src="~/WebUserControls/mod_selPeriodo.ascx" TagPrefix="uc" TagName="mod_selPeriodo" %>
 <%@ Register Src="~/WebUserControls/mod_range.ascx" TagPrefix="uc" TagName="mod_range" %>
 <%@ Register Src="~/WebUserControls/mod_autocomplete.ascx" TagPrefix="uc" TagName="mod_autocomplete" %>
@@ -43,7 +44,7 @@
         </asp:TemplateField>
         <asp:TemplateField>
             <ItemTemplate>
-                <asp:LinkButton runat="server" CommandName="Select" CommandArgument="toDetail" OnCommand="lbt_Command"><i class="fa fa-folder-open"></i></asp:LinkButton>
+                <c2p:LinkButtonRiga runat="server" CommandName="Select" CommandArgument="toDetail" OnCommand="lbt_Command"><i class="fa fa-folder-open"></i></c2p:LinkButtonRiga>
             </ItemTemplate>
         </asp:TemplateField>
         <asp:BoundField DataField="QuoteType" HeaderText="Type" SortExpression="QuoteType" />

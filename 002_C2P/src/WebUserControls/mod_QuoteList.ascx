@@ -1,11 +1,12 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="mod_QuoteList.ascx.cs" Inherits="C2P.WebUserControls.mod_QuoteList" %>
+<%@ Register TagPrefix="c2p" Namespace="C2P.WebUserControls" Assembly="C2P" %>
 <asp:GridView ID="grView" runat="server" CssClass="table table-condensed table-striped" AutoGenerateColumns="false" AllowPaging="true" PageSize="15"
     DataSourceID="odsQuotes" DataKeyNames="QuoteType,CodQuote,QuoteRev" OnSelectedIndexChanged="grView_SelectedIndexChanged">
     <Columns>
         <asp:TemplateField>
             <ItemTemplate>
-                <asp:LinkButton runat="server" CommandName="Select" CommandArgument="load" OnCommand="lbt_Command" ToolTip="load"><i class="fa fa-upload"></i></asp:LinkButton>
-                <asp:LinkButton runat="server" CommandName="Select" CommandArgument="toDetail" OnCommand="lbt_Command" ToolTip="open"><i class="fa fa-folder-open"></i></asp:LinkButton>
+                <c2p:LinkButtonRiga runat="server" CommandName="Select" CommandArgument="load" OnCommand="lbt_Command" ToolTip="load"><i class="fa fa-upload"></i></c2p:LinkButtonRiga>
+                <c2p:LinkButtonRiga runat="server" CommandName="Select" CommandArgument="toDetail" OnCommand="lbt_Command" ToolTip="open"><i class="fa fa-folder-open"></i></c2p:LinkButtonRiga>
             </ItemTemplate>
         </asp:TemplateField>
         <asp:BoundField DataField="QuoteType" HeaderText="Type" />
