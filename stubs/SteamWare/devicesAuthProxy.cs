@@ -2,6 +2,7 @@
 // access. Plain scheme: users, rights, pages and devices in tables; an enrolled device gets a
 // random secret kept in the cookie AuthCookieName; no AD, no passwords.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Web;
@@ -182,7 +183,8 @@ namespace SteamWare
         public void sendEmailAuthKey(string email, string authKey, string subject)
         {
             gestEmail.geAuth.mandaEmail(memLayer.ML.confReadString("_fromEmail"), email, subject,
-                string.Format("AuthKey: <b>{0}</b><br>Email: {1}", HttpUtility.HtmlEncode(authKey), HttpUtility.HtmlEncode(email)));
+                string.Format("AuthKey: <b>{0}</b><br>Email: {1}<br><a href=\"{2}UserAdmin?addDeviceByKey=lvabe\">{2}UserAdmin?addDeviceByKey=lvabe</a>",
+                    HttpUtility.HtmlEncode(authKey), HttpUtility.HtmlEncode(email), memLayer.ML.confReadString("baseUrl")));
         }
     }
 
@@ -191,6 +193,11 @@ namespace SteamWare
     /// </summary>
     public class AnagDevicesTableAdapter
     {
+        public DataTable getByUser(string userName)
+        {
+            return dbLayer.riempi(new DataTable("AnagDevices"), "SELECT IdxDevice, lastIPv4, reverseHost, Description, dtIns, dtLast FROM AnagDevices WHERE USER_NAME = @u ORDER BY IdxDevice", "@u", userName);
+        }
+
         public DS_Auth.AnagDevicesDataTable getByDeviceSecret(string deviceSecret)
         {
             return dbLayer.riempi(new DS_Auth.AnagDevicesDataTable(), "SELECT * FROM AnagDevices WHERE deviceSecret = @s", "@s", deviceSecret);
@@ -204,10 +211,80 @@ namespace SteamWare
     }
 
     /// <summary>
+    /// un utente come lo mostrano le griglie dell'amministrazione (oggetto, non riga: le griglie
+    /// lo rilegano più volte per richiesta)
+    /// </summary>
+    public class utente
+    {
+        public string USER_NAME { get; set; }
+        public string Cognome { get; set; }
+        public string Nome { get; set; }
+        public string Code { get; set; }
+        public string CodGruppo { get; set; }
+        public string CodCDC { get; set; }
+        public string lingua { get; set; }
+        public int numAuth { get; set; }
+        public bool Attivo { get; set; }
+        public bool reqReset { get; set; }
+        public int numDevices { get; set; }
+    }
+
+    /// <summary>
     /// utenti
     /// </summary>
     public class UtentiTableAdapter
     {
+        private static List<utente> elenco(string filtro, params object[] parametri)
+        {
+            var answ = new List<utente>();
+            foreach (DataRow r in dbLayer.riempi(new DataTable("Utenti"), "SELECT u.*, (SELECT COUNT(*) FROM AnagDevices d WHERE d.USER_NAME = u.USER_NAME) AS numDevices FROM Utenti u "
+                + filtro + " ORDER BY u.reqReset DESC, u.USER_NAME", parametri).Rows)
+            {
+                answ.Add(new utente
+                {
+                    USER_NAME = (string)r["USER_NAME"], Cognome = (string)r["Cognome"], Nome = (string)r["Nome"], Code = (string)r["Code"],
+                    CodGruppo = (string)r["CodGruppo"], CodCDC = (string)r["CodCDC"], lingua = (string)r["lingua"], numAuth = Convert.ToInt32(r["numAuth"]),
+                    Attivo = Convert.ToBoolean(r["Attivo"]), reqReset = Convert.ToBoolean(r["reqReset"]), numDevices = Convert.ToInt32(r["numDevices"])
+                });
+            }
+            return answ;
+        }
+
+        /// <summary>
+        /// tutti gli utenti, prima quelli con una richiesta di nuova chiave
+        /// </summary>
+        public List<utente> GetData()
+        {
+            return elenco("");
+        }
+
+        public List<utente> getDetail(string USER_NAME)
+        {
+            return elenco("WHERE u.USER_NAME = @u", "@u", USER_NAME ?? "");
+        }
+
+        /// <summary>
+        /// dati anagrafici dell'utente; un nuovo USER_NAME (e-mail) passa anche a diritti e dispositivi
+        /// </summary>
+        public int UpdateUser(string USER_NAME, string Cognome, string Nome, string Code, string CodGruppo, string CodCDC, string lingua, string original_USER_NAME)
+        {
+            foreach (string tabella in new[] { "Diritti", "AnagDevices" })
+            {
+                dbLayer.esegui("UPDATE " + tabella + " SET USER_NAME = @u WHERE USER_NAME = @o", "@u", USER_NAME, "@o", original_USER_NAME);
+            }
+            return dbLayer.esegui("UPDATE Utenti SET USER_NAME = @u, Cognome = @c, Nome = @n, Code = @code, CodGruppo = @g, CodCDC = @cdc, lingua = @l WHERE USER_NAME = @o",
+                "@u", USER_NAME, "@c", Cognome ?? "", "@n", Nome ?? "", "@code", Code ?? "", "@g", CodGruppo ?? "", "@cdc", CodCDC ?? "", "@l", lingua ?? "EN", "@o", original_USER_NAME);
+        }
+
+        /// <summary>
+        /// elimina un utente senza diritti
+        /// </summary>
+        public int DeleteUser(string original_USER_NAME)
+        {
+            dbLayer.esegui("DELETE FROM AnagDevices WHERE USER_NAME = @u", "@u", original_USER_NAME);
+            return dbLayer.esegui("DELETE FROM Utenti WHERE USER_NAME = @u AND NOT EXISTS (SELECT 1 FROM Diritti d WHERE d.USER_NAME = @u)", "@u", original_USER_NAME);
+        }
+
         public DS_Auth.UtentiDataTable getByEmail(string email)
         {
             return dbLayer.riempi(new DS_Auth.UtentiDataTable(), "SELECT * FROM Utenti WHERE USER_NAME = @e", "@e", email);

@@ -1,7 +1,7 @@
 // Stand-in for a behaviour of .NET's GridView that Mono's System.Web lacks: a LinkButton with
-// CommandName "Select" and a CommandArgument of its own inside a grid row. Mono's GridView reads
-// the argument of "Select" as the row index, so this button hands the grid the index of its row
-// while its own Command handlers still read the CommandArgument written in the markup.
+// CommandName "Select" and a CommandArgument of its own inside a grid row. Mono's GridView reads a
+// string argument of "Select" as the row index; handed over as an object, the argument leaves the
+// grid to select the button's row, while RowCommand and Command handlers still read its text.
 using System.Web.UI.WebControls;
 
 namespace C2P.WebUserControls
@@ -11,10 +11,27 @@ namespace C2P.WebUserControls
     /// </summary>
     public class LinkButtonRiga : LinkButton
     {
+        /// <summary>
+        /// argomento del comando passato come oggetto: il suo testo è l'argomento scritto nel markup
+        /// </summary>
+        private class argomento
+        {
+            private readonly object valore;
+
+            public argomento(object valore)
+            {
+                this.valore = valore;
+            }
+
+            public override string ToString()
+            {
+                return valore == null ? "" : valore.ToString();
+            }
+        }
+
         protected override void OnCommand(CommandEventArgs e)
         {
-            GridViewRow riga = NamingContainer as GridViewRow;
-            base.OnCommand(riga == null ? e : new CommandEventArgs(e.CommandName, riga.RowIndex.ToString()));
+            base.OnCommand(new CommandEventArgs(e.CommandName, new argomento(e.CommandArgument)));
         }
     }
 }
