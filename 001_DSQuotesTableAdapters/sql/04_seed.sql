@@ -83,3 +83,26 @@ INSERT IGNORE INTO ListValues (TableName, FieldName, Value, Label, Ordinal) VALU
     ('Archive', 'QuoteType', 'S', 'Simulations', 3),
     ('Archive', 'TypeDoc', 'ReportOff', 'Cost sheet', 1),
     ('Archive', 'TypeDoc', 'OffertDOC', 'Offer', 2);
+
+-- etichette inglesi di menu, pulsanti e sezioni
+INSERT IGNORE INTO Vocabolario (Lingua, Lemma, Traduzione) VALUES
+    ('EN', 'ExistingProductOffer', 'Existing product'), ('EN', 'NewProductOffer', 'New product'), ('EN', 'MakeSim', 'Simulation from an article'),
+    ('EN', 'OffersArchive', 'Offers archive'), ('EN', 'StdCostList', 'Standard cost lists'), ('EN', 'MarginReport', 'Margin report'),
+    ('EN', 'OfferReport', 'Offer report'), ('EN', 'Import', 'PDM import'), ('EN', 'listValues', 'List values'), ('EN', 'PlantsMan', 'Plants'),
+    ('EN', 'AgentsMan', 'Agents'), ('EN', 'RawMatMan', 'Alloys'), ('EN', 'PackageMan', 'Packages'), ('EN', 'Cost2Plant', 'Cost to plant'),
+    ('EN', 'DiesGroupMan', 'Dies groups'), ('EN', 'TranspCostMan', 'Transport costs'), ('EN', 'Vocabolario', 'Vocabulary'),
+    ('EN', 'updateVoc', 'Reload vocabulary'), ('EN', 'UserAdmin', 'Users'), ('EN', 'NewQuote', 'New quote'), ('EN', 'acCliente', 'Customer'),
+    ('EN', 'acArticolo', 'Article'), ('EN', 'acLega', 'Alloy'), ('EN', 'btnNew', 'Add'), ('EN', 'btnInsMissing', 'Add the missing rows'),
+    ('EN', 'numRowPag', 'Rows'), ('EN', 'lbHeader', 'Header'), ('EN', 'lbDiesPar', 'Dies'), ('EN', 'lbExtrPar', 'Extrusion'),
+    ('EN', 'lbPackPar', 'Packing'), ('EN', 'lbCosts', 'Costs'), ('EN', 'lbQuotation', 'Quotation'), ('EN', 'lbConvQ2S', 'Make a simulation'),
+    ('EN', 'lbCreateOffer', 'Create offer'), ('EN', 'lbApprove', 'Approve'), ('EN', 'lbReject', 'Reject'), ('EN', 'lbRelease', 'Release'),
+    ('EN', 'lbNewRev', 'New revision'), ('EN', 'CostSheet', 'Cost sheet'), ('EN', 'QuoteHeader', 'Quote'), ('EN', 'SimHeader', 'Simulation'),
+    ('EN', 'ExtrPar', 'Extrusion parameters'), ('EN', 'PackPar', 'Packing parameters'), ('EN', 'DiesPar', 'Dies'), ('EN', 'Quotation', 'Quotation'),
+    ('EN', 'lbOpen', 'Open'), ('EN', 'lbDuplicate', 'Duplicate'), ('EN', 'lbDelete', 'Delete'), ('EN', 'lbSimulate', 'Simulate'),
+    ('EN', 'lbPrint', 'Print'), ('EN', 'lbtSearch', 'Search'), ('EN', 'RevisionHistory', 'Revisions'), ('EN', 'RangeBatch', 'Batch (kg)'),
+    ('EN', 'Periodo', 'Period'), ('EN', 'ShowCreate', 'New list'), ('EN', 'CreateStdCostList', 'Create the list'),
+    ('EN', 'StdCostListExpl', 'Choose a list date to see the standard costs of every article in every alloy.'),
+    ('EN', 'ERR-QLC-001', 'Base cost and batch must be greater than zero.'), ('EN', 'MaRepDataIn', 'Orders file'),
+    ('EN', 'MaRepDataProc', 'Acquisition'), ('EN', 'MaRepAnalisys', 'Analysis'), ('EN', 'lnbAddNewUser', 'New user'),
+    ('EN', 'lnkReset', 'Clear selection'), ('EN', 'ReqReset', 'Key requested'), ('EN', 'Diritti', 'Rights'), ('EN', 'Devices', 'Devices'),
+    ('EN', 'btnNewLemma', 'New lemma'), ('EN', 'lemmiVocab', 'Translations'), ('EN', 'btnNewListVal', 'New value'), ('EN', 'btnHideNewListVal', 'Close');

@@ -20,7 +20,7 @@ namespace C2P.Tests
             Assert.Contains("alert alert-info", browser.Html);
             browser.PostBack(ctrl + "btnNew");
             browser.PostBack(ctrl + "btnNew", ctrl + "txtBase6060", "0", ctrl + "txtBatchQty", "5000");
-            Assert.Contains("ERR-QLC-001", browser.Html);
+            Assert.Contains("Base cost and batch must be greater than zero.", browser.Html);
             browser.PostBack(ctrl + "btnNew", ctrl + "txtBase6060", "2.5", ctrl + "txtBatchQty", "5000");
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM StdCostQueue")));
 
