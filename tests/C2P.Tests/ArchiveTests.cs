@@ -48,8 +48,7 @@ namespace C2P.Tests
             scelti.AddRange(new[] { tutti, "on" });
             browser.PostBack(arc + "lbPrint", scelti.ToArray());
             Assert.Equal("/RepOffers", browser.Url.AbsolutePath);
-            string report = System.Net.WebUtility.HtmlDecode(Regex.Match(browser.Html, "<iframe[^>]*src=\"([^\"]*)\"").Groups[1].Value);
-            browser.Get(report.TrimStart('/'));
+            browser.ApriIframe();
             Assert.Contains("<td>" + q1 + "</td>", browser.Html);
             Assert.Contains("<td>" + q2 + "</td>", browser.Html);
         }

@@ -29,8 +29,7 @@ namespace C2P.Tests
             Assert.Contains("value=\"" + oggi + "\"", browser.Html);
             string data = browser.Campo("ddlData");
             browser.PostBack(data, data, oggi);
-            string report = System.Net.WebUtility.HtmlDecode(Regex.Match(browser.Html, "<iframe[^>]*src=\"([^\"]*)\"").Groups[1].Value);
-            browser.Get(report.TrimStart('/'));
+            browser.ApriIframe();
             Assert.Contains("<td>" + k + "I</td>", browser.Html);
             Assert.Contains("<td>" + k + "R</td>", browser.Html);
         }

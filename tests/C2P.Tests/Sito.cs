@@ -98,6 +98,14 @@ namespace C2P.Tests
         }
 
         /// <summary>
+        /// apre la pagina dell'iframe della pagina corrente (il sito report)
+        /// </summary>
+        public string ApriIframe()
+        {
+            return Get(WebUtility.HtmlDecode(Regex.Match(Html, "<iframe[^>]*src=\"([^\"]*)\"").Groups[1].Value).TrimStart('/'));
+        }
+
+        /// <summary>
         /// salva la FormView in modifica (o inserimento) del controllo indicato con i valori dei campi
         /// (suffisso, valore)
         /// </summary>
