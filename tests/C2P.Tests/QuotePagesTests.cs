@@ -64,6 +64,7 @@ namespace C2P.Tests
         [Fact]
         public void Workflow_OpenSentApprovedReleased_WithItsMails_ThenNewRevision()
         {
+            var inizio = DateTime.UtcNow.AddSeconds(-1);
             string k = Db.NewCode();
             var browser = nuovaOfferta(k);
             long cod = codQuote(browser);
@@ -77,7 +78,7 @@ namespace C2P.Tests
                 Assert.Equal(passo.Item2, Convert.ToInt32(Db.Scalar("SELECT IdxQState FROM QuoteFull_S WHERE QuoteType = 'Q' AND CodQuote = @p0", cod)));
                 Assert.Contains(passo.Item3, browser.Html);
             }
-            var mail = Directory.GetFiles("/var/lib/c2p/mail", "*.eml").Select(File.ReadAllText).Where(t => t.Contains("CodQuote=" + cod + "&")).ToList();
+            var mail = Directory.GetFiles("/var/lib/c2p/mail", "*.eml").Where(f => File.GetLastWriteTimeUtc(f) >= inizio).Select(File.ReadAllText).Where(t => t.Contains("CodQuote=" + cod + "&")).ToList();
             Assert.Equal(3, mail.Count);
             Assert.Contains(mail, t => t.Contains("offer approved") && t.Contains("To: admin@c2p.local"));
 

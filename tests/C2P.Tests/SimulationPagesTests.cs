@@ -30,6 +30,7 @@ namespace C2P.Tests
         [Fact]
         public void Simulation_SectionsCompleteIt_ThenQuotationAndWorkflow()
         {
+            var inizio = DateTime.UtcNow.AddSeconds(-1);
             string k = Db.NewCode();
             Db.MasterData(k);
             var browser = Sito.Admin(string.Format("NewProductOffer?RawMat={0}R&CodItem={0}I", k));
@@ -60,7 +61,7 @@ namespace C2P.Tests
             browser.PostBack(sim + "lbApprove");
             Assert.Equal(2m, colonna("IdxQState", cod));
             Assert.Contains("Approved", browser.Html);
-            var mail = Directory.GetFiles("/var/lib/c2p/mail", "*.eml").Select(File.ReadAllText).Where(t => t.Contains("QuoteType=S&CodQuote=" + cod + "&")).ToList();
+            var mail = Directory.GetFiles("/var/lib/c2p/mail", "*.eml").Where(f => File.GetLastWriteTimeUtc(f) >= inizio).Select(File.ReadAllText).Where(t => t.Contains("QuoteType=S&CodQuote=" + cod + "&")).ToList();
             Assert.Equal(2, mail.Count);
         }
     }
