@@ -118,18 +118,25 @@ namespace C2P_Data.DS_QuotesTableAdapters
         }
 
         /// <summary>
+        /// dopo la modifica: la procedura che ricarica le anagrafiche o ricalcola i costi dell'offerta
+        /// </summary>
+        private static int ricalcola(string procedura, string QuoteType, long CodQuote, int QuoteRev, int righe)
+        {
+            esegui("CALL " + procedura + "(@qt, @cq, @qr)", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
+            return righe;
+        }
+
+        /// <summary>
         /// testata: cliente, lega, costi materia prima, lotto, resa, agente, esito, nota; ricarica
         /// le anagrafiche e ricalcola i costi
         /// </summary>
         public int updateHeader(string QuoteType, long CodQuote, int QuoteRev, string CodClient, string RawMat, decimal RawMatCost, decimal RawMatExtraCost,
             int BatchQty, string CodInco, string Agente, string OfferResult, string KoReason, string Note)
         {
-            int answ = esegui("UPDATE QuoteFull_S SET CodClient = @cc, RawMat = @rm, RawMatCost = @rmc, RawMatExtraCost = @rme, BatchQty = @bq, CodInco = @inco,"
+            return ricalcola("usp_QuoteLoadMaster", QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodClient = @cc, RawMat = @rm, RawMatCost = @rmc, RawMatExtraCost = @rme, BatchQty = @bq, CodInco = @inco,"
                 + " Agente = @ag, OfferResult = @or, KoReason = @ko, Note = @note, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
                 "@cc", CodClient, "@rm", RawMat, "@rmc", RawMatCost, "@rme", RawMatExtraCost, "@bq", BatchQty, "@inco", CodInco, "@ag", Agente ?? "",
-                "@or", OfferResult, "@ko", KoReason ?? "NA", "@note", Note ?? "-", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
-            esegui("CALL usp_QuoteLoadMaster(@qt, @cq, @qr)", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
-            return answ;
+                "@or", OfferResult, "@ko", KoReason ?? "NA", "@note", Note ?? "-", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
         }
 
         /// <summary>
@@ -137,10 +144,8 @@ namespace C2P_Data.DS_QuotesTableAdapters
         /// </summary>
         public int updateCosts(string QuoteType, long CodQuote, int QuoteRev, decimal EECost, decimal GasCost, decimal PackCost, decimal TranspCost)
         {
-            int answ = esegui("UPDATE QuoteFull_S SET EECost = @ee, GasCost = @gas, PackCost = @pack, TranspCost = @tr, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
-                "@ee", EECost, "@gas", GasCost, "@pack", PackCost, "@tr", TranspCost, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
-            esegui("CALL usp_QuoteCompute(@qt, @cq, @qr)", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
-            return answ;
+            return ricalcola("usp_QuoteCompute", QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET EECost = @ee, GasCost = @gas, PackCost = @pack, TranspCost = @tr, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@ee", EECost, "@gas", GasCost, "@pack", PackCost, "@tr", TranspCost, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
         }
 
         /// <summary>
@@ -148,16 +153,8 @@ namespace C2P_Data.DS_QuotesTableAdapters
         /// </summary>
         public int updatePrice(string QuoteType, long CodQuote, int QuoteRev, decimal PriceOff)
         {
-            int answ = esegui("UPDATE QuoteFull_S SET PriceOff = @p, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
-                "@p", PriceOff, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
-            esegui("CALL usp_QuoteCompute(@qt, @cq, @qr)", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
-            return answ;
-        }
-
-        private static int ricarica(string QuoteType, long CodQuote, int QuoteRev, int righe)
-        {
-            esegui("CALL usp_SimReload(@qt, @cq, @qr)", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev);
-            return righe;
+            return ricalcola("usp_QuoteCompute", QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET PriceOff = @p, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
+                "@p", PriceOff, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
         }
 
         /// <summary>
@@ -167,7 +164,7 @@ namespace C2P_Data.DS_QuotesTableAdapters
         public int updateSimHeader(string QuoteType, long CodQuote, int QuoteRev, string CodClient, string CodItemGroup, string RawMat, decimal RawMatCost,
             decimal RawMatExtraCost, int BatchQty, string CodInco, string Agente, string OfferResult, string KoReason, string Note)
         {
-            return ricarica(QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodClient = @cc, CodItemGroup = @cig, RawMat = @rm, RawMatCost = @rmc, RawMatExtraCost = @rme,"
+            return ricalcola("usp_SimReload", QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodClient = @cc, CodItemGroup = @cig, RawMat = @rm, RawMatCost = @rmc, RawMatExtraCost = @rme,"
                 + " BatchQty = @bq, CodInco = @inco, Agente = @ag, OfferResult = @or, KoReason = @ko, Note = @note, DtMod = NOW() WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
                 "@cc", CodClient, "@cig", CodItemGroup, "@rm", RawMat, "@rmc", RawMatCost, "@rme", RawMatExtraCost, "@bq", BatchQty, "@inco", CodInco, "@ag", Agente ?? "",
                 "@or", OfferResult, "@ko", KoReason ?? "NA", "@note", Note ?? "-", "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
@@ -187,7 +184,7 @@ namespace C2P_Data.DS_QuotesTableAdapters
         public int updateSimDies(string QuoteType, long CodQuote, int QuoteRev, string CodDiesGroup, string DiamDies, string HoleNumDies, decimal DiesPrice,
             decimal SamplePrice, decimal DiesPriceClientQuote, decimal DiesTecLife, decimal DiesCommLife, int MonthSalesPrev, bool DiesByClass)
         {
-            return ricarica(QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodDiesGroup = @dg, DiamDies = @diam, HoleNumDies = @holes, DiesPrice = @dp,"
+            return ricalcola("usp_SimReload", QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodDiesGroup = @dg, DiamDies = @diam, HoleNumDies = @holes, DiesPrice = @dp,"
                 + " SamplePrice = @sp, DiesPriceClientQuote = @dpc, DiesTecLife = @life, DiesCommLife = @comm, MonthSalesPrev = @msp, DiesByClass = @byc, DtMod = NOW()"
                 + " WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
                 "@dg", CodDiesGroup, "@diam", numOrNull(DiamDies), "@holes", numOrNull(HoleNumDies), "@dp", DiesPrice, "@sp", SamplePrice, "@dpc", DiesPriceClientQuote,
@@ -200,7 +197,7 @@ namespace C2P_Data.DS_QuotesTableAdapters
         /// </summary>
         public int updateSimExtrPar(string QuoteType, long CodQuote, int QuoteRev, string CodPlant, string TipoDies, decimal UnitWeight, decimal WSR01_sim, decimal MSR01_sim)
         {
-            return ricarica(QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodPlant = @cp, TipoDies = @td, UnitWeight = @uw, WSR01_sim = @wsr, MSR01_sim = @msr, DtMod = NOW()"
+            return ricalcola("usp_SimReload", QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodPlant = @cp, TipoDies = @td, UnitWeight = @uw, WSR01_sim = @wsr, MSR01_sim = @msr, DtMod = NOW()"
                 + " WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
                 "@cp", CodPlant, "@td", TipoDies, "@uw", UnitWeight, "@wsr", WSR01_sim, "@msr", MSR01_sim, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
         }
@@ -210,7 +207,7 @@ namespace C2P_Data.DS_QuotesTableAdapters
         /// </summary>
         public int updateSimPackPar(string QuoteType, long CodQuote, int QuoteRev, string CodPackag, string PWeight, string PTare, decimal DSR_sim)
         {
-            return ricarica(QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodPackag = @pk, PWeight = @pw, PTare = @pt, DSR_sim = @dsr, DtMod = NOW()"
+            return ricalcola("usp_SimReload", QuoteType, CodQuote, QuoteRev, esegui("UPDATE QuoteFull_S SET CodPackag = @pk, PWeight = @pw, PTare = @pt, DSR_sim = @dsr, DtMod = NOW()"
                 + " WHERE QuoteType = @qt AND CodQuote = @cq AND QuoteRev = @qr",
                 "@pk", CodPackag ?? "", "@pw", numOrNull(PWeight), "@pt", numOrNull(PTare), "@dsr", DSR_sim, "@qt", QuoteType, "@cq", CodQuote, "@qr", QuoteRev));
         }
