@@ -56,6 +56,7 @@ http {
     server {
         listen 127.0.0.1:$PORT;
         location = / { return 302 /Default; }
+        location = /C2PReport/ { return 302 /C2PReport/Default.aspx; }
         location / {
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";
@@ -70,9 +71,11 @@ nginx -c "$RUN/nginx.conf"
 # servizio di import (non per i test: C2P_SERVICE=0)
 [ "${C2P_SERVICE:-1}" = 0 ] || (cd "$ROOT/003_C2PCronJob/bin/Debug/net48" && mono-service -l:"$DATA/cronjob.lock" -d:"$PWD" C2P_CronJob.exe)
 
-# attesa del primo avvio del sito (compilazione del markup)
-for _ in $(seq 1 90); do
-    [ "$(curl -s -o /dev/null -w '%{http_code}' "http://127.0.0.1:$PORT/UserAdmin")" = 200 ] && break
-    sleep 1
+# attesa del primo avvio dei due siti (compilazione del markup)
+for page in UserAdmin C2PReport/Default.aspx; do
+    for _ in $(seq 1 90); do
+        [ "$(curl -s -o /dev/null -w '%{http_code}' "http://127.0.0.1:$PORT/$page")" = 200 ] && break
+        sleep 1
+    done
 done
 echo "C2P: http://127.0.0.1:$PORT/  (report: http://127.0.0.1:$PORT/C2PReport/)"

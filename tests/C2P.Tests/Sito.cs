@@ -23,6 +23,16 @@ namespace C2P.Tests
             client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = true });
         }
 
+        /// <summary>
+        /// invia la richiesta; una risposta 5xx si ripete una volta: Mono 6.8 a volte perde una
+        /// richiesta per un ThreadAbort di Response.Redirect (ThreadStateException dell'host)
+        /// </summary>
+        private string invia(Func<HttpResponseMessage> richiesta)
+        {
+            HttpResponseMessage risposta = richiesta();
+            return leggi((int)risposta.StatusCode >= 500 ? richiesta() : risposta);
+        }
+
         private string leggi(HttpResponseMessage risposta)
         {
             Url = risposta.RequestMessage.RequestUri;
@@ -32,7 +42,7 @@ namespace C2P.Tests
 
         public string Get(string url)
         {
-            return leggi(client.GetAsync(new Uri(new Uri(Base), url)).Result);
+            return invia(() => client.GetAsync(new Uri(new Uri(Base), url)).Result);
         }
 
         /// <summary>
@@ -46,7 +56,8 @@ namespace C2P.Tests
             {
                 valori[campi[i]] = campi[i + 1];
             }
-            return leggi(client.PostAsync(azione(), new FormUrlEncodedContent(valori)).Result);
+            Uri destinazione = azione();
+            return invia(() => client.PostAsync(destinazione, new FormUrlEncodedContent(valori)).Result);
         }
 
         private Dictionary<string, string> campiNascosti(string eventTarget)
@@ -71,16 +82,21 @@ namespace C2P.Tests
         /// </summary>
         public string Upload(string pulsante, string campoFile, string nomeFile, string contentType, string contenuto)
         {
-            var form = new MultipartFormDataContent();
-            foreach (var campo in campiNascosti(""))
+            var nascosti = campiNascosti("");
+            Uri destinazione = azione();
+            return invia(() =>
             {
-                form.Add(new StringContent(campo.Value), "\"" + campo.Key + "\"");
-            }
-            form.Add(new StringContent("Upload"), "\"" + pulsante + "\"");
-            var file = new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(contenuto));
-            file.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse(contentType);
-            form.Add(file, "\"" + campoFile + "\"", "\"" + nomeFile + "\"");
-            return leggi(client.PostAsync(azione(), form).Result);
+                var form = new MultipartFormDataContent();
+                foreach (var campo in nascosti)
+                {
+                    form.Add(new StringContent(campo.Value), "\"" + campo.Key + "\"");
+                }
+                form.Add(new StringContent("Upload"), "\"" + pulsante + "\"");
+                var file = new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(contenuto));
+                file.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse(contentType);
+                form.Add(file, "\"" + campoFile + "\"", "\"" + nomeFile + "\"");
+                return client.PostAsync(destinazione, form).Result;
+            });
         }
 
         /// <summary>
