@@ -35,6 +35,15 @@ namespace C2P.Tests
             browser.EditFirstRow("ctl00$Main$mod_AgentsMan$grView", "Perc", "0.035");
             Assert.Equal(0.035m, Convert.ToDecimal(Db.Scalar("SELECT Perc FROM Agents WHERE Agente = @p0", k)));
             Assert.Contains("0.035", browser.Html);
+
+            // come li invia lo ScriptManager: la griglia segue le righe per pagina e la ricerca
+            Db.Scalar("INSERT INTO Agents VALUES (@p0, '-', '-', 0)", k + "B");
+            string righe = browser.Campo("mod_righePag$txtNumRighe");
+            Assert.Contains("Page$2", browser.AsyncPostBack("ctl00$uppFeatured", righe, righe, "1"));
+            string campo = browser.Campo("mod_ricercaGenerica$txtCerca");
+            string delta = browser.AsyncPostBack("ctl00$uppFeatured", campo, campo, k + "B");
+            Assert.Contains("</i> " + k + "B</td>", delta);
+            Assert.DoesNotContain("</i> " + k + "</td>", delta);
         }
 
         [Fact]
@@ -87,6 +96,9 @@ namespace C2P.Tests
             browser.Get("Cost2Plant");
             browser.PostBack("ctl00$Main$mod_Cost2Plant$lbtNew");
             cerca(browser, k + "P");
+            // lo stabilimento ha una riga per ogni gruppo del database: tutte in una pagina
+            string righe = browser.Campo("mod_righePag$txtNumRighe");
+            browser.PostBack(righe, righe, "1000");
             Assert.Contains(k + "G", browser.Html);
             browser.EditFirstRow("ctl00$Main$mod_Cost2Plant$grView", "NetProd01", "950");
             Assert.Equal(950m, Convert.ToDecimal(Db.Scalar("SELECT MAX(NetProd01) FROM Cost2Plant WHERE CodPlant = @p0", k + "P")));

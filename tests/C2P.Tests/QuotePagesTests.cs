@@ -45,6 +45,17 @@ namespace C2P.Tests
         }
 
         [Fact]
+        public void ExistingProduct_PickedArticleShowsItsAlloysWithTheirLinks()
+        {
+            string k = Db.NewCode();
+            Db.MasterData(k);
+            var browser = Sito.Admin("ExistingProductOffer");
+            string articolo = browser.Campo("acArticolo$hiddenFieldID");
+            string delta = browser.AsyncPostBack("ctl00$Main$upSelettore", articolo, articolo, k + "I");
+            Assert.Contains("?RawMat=" + k + "R&amp;CodItem=" + k + "I", delta);
+        }
+
+        [Fact]
         public void NewQuote_ShowsItsComputedCosts_AndABatchChangeChangesThem()
         {
             string k = Db.NewCode();
@@ -59,6 +70,13 @@ namespace C2P.Tests
             browser.PostBack(dett + "lbCosts");
             Assert.Contains("0.7167", browser.Html);
             Assert.Equal(10000, Convert.ToInt32(Db.Scalar("SELECT BatchQty FROM QuoteFull_S WHERE QuoteType = 'Q' AND CodQuote = @p0", codQuote(browser))));
+
+            // scheda costi: Edit, Save, poi il comando successivo ha effetto
+            browser.SalvaForm(dett + "mod_Q_Costs1$frmView");
+            browser.SalvaForm(dett + "mod_Q_Costs1$frmView", "txtTranspCost", "0.11");
+            Assert.Equal(0.11m, Convert.ToDecimal(Db.Scalar("SELECT TranspCost FROM QuoteFull_S WHERE QuoteType = 'Q' AND CodQuote = @p0", codQuote(browser))));
+            browser.PostBack(dett + "lbQuotation");
+            Assert.Contains("txtPriceOff", browser.Html);
         }
 
         [Fact]

@@ -28,6 +28,7 @@ namespace C2P.Tests
             browser.Get("StdCostList");
             Assert.Contains("value=\"" + oggi + "\"", browser.Html);
             string data = browser.Campo("ddlData");
+            Assert.Contains("StdCostList.aspx?DataRif=" + oggi, browser.AsyncPostBack("ctl00$uppFeatured", data, data, oggi));
             browser.PostBack(data, data, oggi);
             browser.ApriIframe();
             Assert.Contains("<td>" + k + "I</td>", browser.Html);

@@ -51,13 +51,33 @@ namespace C2P.Tests
         /// </summary>
         public string PostBack(string eventTarget, params string[] campi)
         {
+            var valori = campiPostBack(eventTarget, campi);
+            Uri destinazione = azione();
+            return invia(() => client.PostAsync(destinazione, new FormUrlEncodedContent(valori)).Result);
+        }
+
+        /// <summary>
+        /// lo stesso postback come lo invia lo ScriptManager della pagina dall'UpdatePanel indicato:
+        /// risponde il delta dei pannelli; la pagina corrente resta quella di prima
+        /// </summary>
+        public string AsyncPostBack(string pannello, string eventTarget, params string[] campi)
+        {
+            var valori = campiPostBack(eventTarget, campi);
+            valori["ctl00$ScriptManager1"] = pannello + "|" + eventTarget;
+            valori["__ASYNCPOST"] = "true";
+            var richiesta = new HttpRequestMessage(HttpMethod.Post, azione()) { Content = new FormUrlEncodedContent(valori) };
+            richiesta.Headers.Add("X-MicrosoftAjax", "Delta=true");
+            return client.SendAsync(richiesta).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        private Dictionary<string, string> campiPostBack(string eventTarget, string[] campi)
+        {
             var valori = campiNascosti(eventTarget);
             for (int i = 0; i + 1 < campi.Length; i += 2)
             {
                 valori[campi[i]] = campi[i + 1];
             }
-            Uri destinazione = azione();
-            return invia(() => client.PostAsync(destinazione, new FormUrlEncodedContent(valori)).Result);
+            return valori;
         }
 
         private Dictionary<string, string> campiNascosti(string eventTarget)

@@ -84,6 +84,8 @@ namespace C2P.WebUserControls
 
         protected void odsQuotes_Updated(object sender, ObjectDataSourceStatusEventArgs e)
         {
+            // torna in lettura prima dell'evento: chi lo riceve ricarica e può nascondere il controllo
+            frmView.ChangeMode(FormViewMode.ReadOnly);
             raiseEvent();
         }
 
