@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# avvio di C2P su questa macchina: compila, avvia MariaDB e crea il database C2P dallo schema,
+# avvio di C2P su questa macchina: compila, avvia MariaDB e crea il database C2P dallo schema se manca,
 # installa i pacchetti front-end, avvia fastcgi-mono-server4 (/ = 002_C2P/src, /C2PReport =
 # 004_C2PReport/src) dietro nginx su http://127.0.0.1:8080/ e il servizio di import (003).
 # "scripts/start.sh stop" ferma quanto avviato.
@@ -24,7 +24,10 @@ fi
 ensure_packages mono:mono-complete mysqld:mariadb-server fastcgi-mono-server4:mono-fastcgi-server4 nginx:nginx-light npm:npm curl:curl
 stop_all
 start_db
-create_db C2P
+# il database C2P si crea dallo schema solo se manca (C2P_NEWDB=1: lo ricrea, come fa test.sh)
+if [ "${C2P_NEWDB:-0}" = 1 ] || ! mysql -uroot -e "USE C2P" 2>/dev/null; then
+    create_db C2P
+fi
 build_all
 mkdir -p "$RUN" "$DATA"/{import,archive,logs,pdf,mail,eventlog} "$ROOT"/002_C2P/src/temp "$ROOT"/004_C2PReport/src/temp
 
