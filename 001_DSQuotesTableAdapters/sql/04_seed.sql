@@ -105,4 +105,9 @@ INSERT IGNORE INTO Vocabolario (Lingua, Lemma, Traduzione) VALUES
     ('EN', 'ERR-QLC-001', 'Base cost and batch must be greater than zero.'), ('EN', 'MaRepDataIn', 'Orders file'),
     ('EN', 'MaRepDataProc', 'Acquisition'), ('EN', 'MaRepAnalisys', 'Analysis'), ('EN', 'lnbAddNewUser', 'New user'),
     ('EN', 'lnkReset', 'Clear selection'), ('EN', 'ReqReset', 'Key requested'), ('EN', 'Diritti', 'Rights'), ('EN', 'Devices', 'Devices'),
-    ('EN', 'btnNewLemma', 'New lemma'), ('EN', 'lemmiVocab', 'Translations'), ('EN', 'btnNewListVal', 'New value'), ('EN', 'btnHideNewListVal', 'Close');
+    ('EN', 'btnNewLemma', 'New lemma'), ('EN', 'lemmiVocab', 'Translations'), ('EN', 'btnNewListVal', 'New value'), ('EN', 'btnHideNewListVal', 'Close'),
+    ('EN', 'OfferReportHelp', 'Offers are printed from the offers archive: select them there, choose the document and press Print.'),
+    ('EN', 'DiesGroupHelp', 'Upload DiesGroupRaw.csv (CodDiesGroup;DiesPrice_avg;DiesTecLife, header in the first row): its rows update the dies groups.'),
+    ('EN', 'TranspCostHelp', 'Upload TranspCostRaw.csv (TranspZone;CodInco;TranspCost, header in the first row): its rows update the transport costs.'),
+    ('EN', 'MarginReportHelp', '1. upload the orders file MarginRep_Import.csv (OrderNum;DtOrder;CodClient;CodItem;RawMat;Qty;Price;RawMatCost;CodInco), 2. acquire the orders, 3. see the margins of the orders.'),
+    ('EN', 'ERR-FU-002', 'This file type is not accepted.');

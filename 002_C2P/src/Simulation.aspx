@@ -3,5 +3,5 @@
     <h1>Simulation</h1>
 </asp:Content>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
-    <p><a href="MakeSim" class="btn btn-default">Simulation from an article</a> <a href="NewProductOffer" class="btn btn-default">New product</a></p>
+    <p><a href="NewProductOffer" class="btn btn-default">New product</a></p>
 </asp:Content>

@@ -183,7 +183,7 @@ namespace SteamWare
         public void sendEmailAuthKey(string email, string authKey, string subject)
         {
             gestEmail.geAuth.mandaEmail(memLayer.ML.confReadString("_fromEmail"), email, subject,
-                string.Format("AuthKey: <b>{0}</b><br>Email: {1}<br><a href=\"{2}UserAdmin?addDeviceByKey=lvabe\">{2}UserAdmin?addDeviceByKey=lvabe</a>",
+                string.Format("AuthKey: <b>{0}</b><br>Email: {1}<br><a href=\"{2}/UserAdmin?addDeviceByKey=lvabe\">{2}/UserAdmin?addDeviceByKey=lvabe</a>",
                     HttpUtility.HtmlEncode(authKey), HttpUtility.HtmlEncode(email), memLayer.ML.confReadString("baseUrl")));
         }
     }

@@ -19,15 +19,15 @@ namespace C2P.Tests
         }
 
         /// <summary>
-        /// archivio filtrato per il cliente e il tipo Q
+        /// archivio filtrato per il cliente e il tipo (Q se non indicato)
         /// </summary>
-        private static Sito archivio(string k)
+        private static Sito archivio(string k, string tipoOfferta = "Q")
         {
             var browser = Sito.Admin("OffersArchive");
             string chiave = browser.Campo("acClient$hiddenFieldID");
             browser.PostBack(chiave, chiave, k + "C");
             string tipo = browser.Campo("rblTipo");
-            browser.PostBack(tipo, tipo, "Q");
+            browser.PostBack(tipo, tipo, tipoOfferta);
             browser.PostBack(arc + "lbtSearch");
             return browser;
         }
@@ -69,6 +69,26 @@ namespace C2P.Tests
         }
 
         [Fact]
+        public void Archive_SimulateIsOffOnlyWhenTheSelectedRowIsASimulation()
+        {
+            string k = Db.NewCode();
+            Db.MasterData(k);
+            long cod = nuovaOfferta(k, 5000);
+            C2P_Data.DtProxy.man.taQL.makeSim(cod, 0, "admin@c2p.local");
+            var browser = archivio(k, "*");
+            var righe = Regex.Matches(browser.Html, "name=\"([^\"]*chkSelect)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            // la simulazione, più recente, è la prima riga
+            browser.PostBack(righe[0], righe[0], "on");
+            Assert.Contains("class=\"btn btn-warning disabled\"", browser.Html);
+            browser.PostBack(righe[0]);
+            browser.PostBack(righe[1], righe[1], "on");
+            Assert.Contains("class=\"btn btn-warning\"", browser.Html);
+            browser.PostBack(arc + "lbSimulate", righe[1], "on");
+            Assert.Equal("/NewProductOffer", browser.Url.AbsolutePath);
+            Assert.Contains("QuoteType=S", browser.Url.Query);
+        }
+
+        [Fact]
         public void RevisionHistory_DuplicatesTheSelectedRevision()
         {
             string k = Db.NewCode();
@@ -82,6 +102,15 @@ namespace C2P.Tests
             long copia = Convert.ToInt64(Regex.Match(browser.Url.Query, "CodQuote=([0-9]+)").Groups[1].Value);
             Assert.NotEqual(cod, copia);
             Assert.Equal(k + "I", Db.Scalar("SELECT CodItem FROM QuoteFull_S WHERE QuoteType = 'Q' AND CodQuote = @p0", copia));
+
+            // Simulate sulla revisione di una simulazione apre la nuova simulazione
+            long sim = C2P_Data.DtProxy.man.taQL.makeSim(cod, 0, "admin@c2p.local")[0].CodQuote;
+            browser.Get("RevisionHistory?QuoteType=S&CodQuote=" + sim);
+            riga = browser.Campo("chkSelect");
+            browser.PostBack(riga, riga, "on");
+            browser.PostBack("ctl00$Main$lbSimulate", riga, "on");
+            Assert.Equal("/NewProductOffer", browser.Url.AbsolutePath);
+            Assert.Contains("QuoteType=S", browser.Url.Query);
         }
 
         [Fact]

@@ -40,7 +40,7 @@ namespace C2P.Tests
         public void UploadOfTheWrongContentType_GetsTheUploaderMessage()
         {
             var browser = carica("DiesGroupMan", "application/pdf", "x");
-            Assert.Contains("ERR-FU-002", browser.Html);
+            Assert.Contains("This file type is not accepted.", browser.Html);
             Assert.DoesNotContain("Upload and Import done", browser.Html);
         }
 

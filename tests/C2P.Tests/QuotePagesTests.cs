@@ -77,6 +77,12 @@ namespace C2P.Tests
             Assert.Equal(0.11m, Convert.ToDecimal(Db.Scalar("SELECT TranspCost FROM QuoteFull_S WHERE QuoteType = 'Q' AND CodQuote = @p0", codQuote(browser))));
             browser.PostBack(dett + "lbQuotation");
             Assert.Contains("txtPriceOff", browser.Html);
+
+            // base e lotto lasciati vuoti arrivano come null: l'offerta nasce con lotto 0
+            browser.Get(string.Format("Quote?RawMat={0}R&CodItem={0}I", k));
+            browser.SalvaForm(dett + "mod_Q_Header1$frmView", "ddlQuoteType", "Q", "ddlCodClient", k + "C", "txtRawMatCost", "", "txtBatchQty", "", "ddlCodInco", "DAP", "txtNote", "");
+            Assert.Equal("/Quote", browser.Url.AbsolutePath);
+            Assert.Equal("0 -", Db.Scalar("SELECT CONCAT(BatchQty, ' ', Note) FROM QuoteFull_S WHERE QuoteType = 'Q' AND CodQuote = @p0", codQuote(browser)));
         }
 
         [Fact]

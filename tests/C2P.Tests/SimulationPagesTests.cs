@@ -34,6 +34,7 @@ namespace C2P.Tests
             string k = Db.NewCode();
             Db.MasterData(k);
             var browser = Sito.Admin(string.Format("NewProductOffer?RawMat={0}R&CodItem={0}I", k));
+            Assert.Contains("<option selected=\"selected\" value=\"" + k + "G\">", browser.Html);
             browser.SalvaForm(sim + "mod_S_Header1$frmView", "ddlQuoteType", "S", "ddlProducts", k + "G", "ddlRawMat", k + "R", "txtRawMatCost", "2.5",
                 "txtRawMatExtraCost", "0.3", "txtBatchQty", "5000", "ddlCodInco", "EXW", "txtNote", "sim");
             Assert.Equal("/NewProductOffer", browser.Url.AbsolutePath);

@@ -88,6 +88,14 @@ namespace C2P_Data.c2pDataSetTableAdapters
         {
             return riempi(new System.Data.DataTable("ItemGroups"), "SELECT DISTINCT CodItemGroup FROM (SELECT CodItemGroup FROM Items UNION SELECT CodItemGroup FROM Cost2Plant) g WHERE CodItemGroup <> '' ORDER BY CodItemGroup");
         }
+
+        /// <summary>
+        /// gruppo prodotto dell'articolo ("" se non c'è)
+        /// </summary>
+        public string getGroup(string CodItem)
+        {
+            return System.Convert.ToString(scalare("SELECT CodItemGroup FROM Items WHERE CodItem = @ci", "@ci", CodItem));
+        }
     }
 
     /// <summary>

@@ -123,8 +123,8 @@ namespace C2P.WebUserControls
                         QuoteRev = grView.SelectedDataKey["QuoteRev"].ToString();
                     }
 
-                    // abilito nuova quote SOLO se != SIM
-                    if (QuoteType == "S")
+                    // abilito nuova quote SOLO se la riga selezionata != SIM
+                    if (selCbx.Checked && QuoteType == "S")
                     {
                         lbSimulate.CssClass = lbSimulate.CssClass + " disabled";
                     }

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="mod_Q_Header.ascx.cs" Inherits="C2P.WebUserControls.mod_Q_Header" %>
+<%@ Register TagPrefix="c2p" Namespace="C2P.WebUserControls" Assembly="C2P" %>
 <h3><asp:Label ID="Label1" runat="server"><%: traduci("QuoteHeader") %></asp:Label></h3>
 <asp:FormView ID="frmView" runat="server" DataSourceID="odsQuotes" RenderOuterTable="false" OnModeChanged="frmView_ModeChanged">
     <ItemTemplate>
@@ -58,7 +59,7 @@
 </asp:FormView>
 <asp:Label ID="lblError" runat="server" CssClass="msg-error" Visible="false" />
 <asp:HyperLink ID="hlNewProd" runat="server" Visible="false" CssClass="btn btn-default">New product simulation</asp:HyperLink>
-<asp:ObjectDataSource ID="odsQuotes" runat="server" TypeName="C2P_Data.DS_QuotesTableAdapters.QuoteFull_QTableAdapter" SelectMethod="getByKey" UpdateMethod="updateHeader" InsertMethod="insertNew" OnInserting="odsQuotes_Inserting" OnUpdating="odsQuotes_Updating" OnUpdated="odsQuotes_Updated">
+<c2p:ObjectDataSourceCampiVuoti ID="odsQuotes" runat="server" TypeName="C2P_Data.DS_QuotesTableAdapters.QuoteFull_QTableAdapter" SelectMethod="getByKey" UpdateMethod="updateHeader" InsertMethod="insertNew" OnInserting="odsQuotes_Inserting" OnUpdating="odsQuotes_Updating" OnUpdated="odsQuotes_Updated">
     <SelectParameters>
         <asp:QueryStringParameter Name="QuoteType" QueryStringField="QuoteType" Type="String" DefaultValue="" />
         <asp:QueryStringParameter Name="CodQuote" QueryStringField="CodQuote" Type="Int64" DefaultValue="0" />
@@ -80,7 +81,16 @@
         <asp:Parameter Name="KoReason" Type="String" />
         <asp:Parameter Name="Note" Type="String" />
     </UpdateParameters>
-</asp:ObjectDataSource>
+    <InsertParameters>
+        <asp:Parameter Name="QuoteType" />
+        <asp:Parameter Name="CodClient" />
+        <asp:Parameter Name="RawMatCost" />
+        <asp:Parameter Name="RawMatExtraCost" />
+        <asp:Parameter Name="BatchQty" />
+        <asp:Parameter Name="CodInco" />
+        <asp:Parameter Name="Note" />
+    </InsertParameters>
+</c2p:ObjectDataSourceCampiVuoti>
 <asp:ObjectDataSource ID="odsCustomers" runat="server" TypeName="C2P_Data.c2pDataSetTableAdapters.ClientsTableAdapter" SelectMethod="GetData" />
 <asp:ObjectDataSource ID="odsRawMat" runat="server" TypeName="C2P_Data.c2pDataSetTableAdapters.RawMatTableAdapter" SelectMethod="getList" />
 <asp:ObjectDataSource ID="odsAgente" runat="server" TypeName="C2P_Data.c2pDataSetTableAdapters.AgentsTableAdapter" SelectMethod="getNames" />

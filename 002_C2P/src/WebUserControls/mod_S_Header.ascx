@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="mod_S_Header.ascx.cs" Inherits="C2P.WebUserControls.mod_S_Header" %>
+<%@ Register TagPrefix="c2p" Namespace="C2P.WebUserControls" Assembly="C2P" %>
 <h3><%: traduci("SimHeader") %></h3>
 <asp:FormView ID="frmView" runat="server" DataSourceID="odsQuotes" RenderOuterTable="false" OnModeChanged="frmView_ModeChanged">
     <ItemTemplate>
@@ -57,7 +58,7 @@
     </InsertItemTemplate>
 </asp:FormView>
 <asp:Label ID="lblError" runat="server" CssClass="msg-error" Visible="false" />
-<asp:ObjectDataSource ID="odsQuotes" runat="server" TypeName="C2P_Data.DS_QuotesTableAdapters.QuoteFull_QTableAdapter" SelectMethod="getByKey" UpdateMethod="updateSimHeader" InsertMethod="insertNew" OnInserting="odsQuotes_Inserting" OnUpdating="odsQuotes_Updating" OnUpdated="odsQuotes_Updated">
+<c2p:ObjectDataSourceCampiVuoti ID="odsQuotes" runat="server" TypeName="C2P_Data.DS_QuotesTableAdapters.QuoteFull_QTableAdapter" SelectMethod="getByKey" UpdateMethod="updateSimHeader" InsertMethod="insertNew" OnInserting="odsQuotes_Inserting" OnUpdating="odsQuotes_Updating" OnUpdated="odsQuotes_Updated">
     <SelectParameters>
         <asp:QueryStringParameter Name="QuoteType" QueryStringField="QuoteType" Type="String" DefaultValue="" />
         <asp:QueryStringParameter Name="CodQuote" QueryStringField="CodQuote" Type="Int64" DefaultValue="0" />
@@ -80,7 +81,17 @@
         <asp:Parameter Name="KoReason" Type="String" />
         <asp:Parameter Name="Note" Type="String" />
     </UpdateParameters>
-</asp:ObjectDataSource>
+    <InsertParameters>
+        <asp:Parameter Name="QuoteType" />
+        <asp:Parameter Name="CodItemGroup" />
+        <asp:Parameter Name="RawMat" />
+        <asp:Parameter Name="RawMatCost" />
+        <asp:Parameter Name="RawMatExtraCost" />
+        <asp:Parameter Name="BatchQty" />
+        <asp:Parameter Name="CodInco" />
+        <asp:Parameter Name="Note" />
+    </InsertParameters>
+</c2p:ObjectDataSourceCampiVuoti>
 <asp:ObjectDataSource ID="odsCustomers" runat="server" TypeName="C2P_Data.c2pDataSetTableAdapters.ClientsTableAdapter" SelectMethod="GetData" />
 <asp:ObjectDataSource ID="odsRawMat" runat="server" TypeName="C2P_Data.c2pDataSetTableAdapters.RawMatTableAdapter" SelectMethod="getList" />
 <asp:ObjectDataSource ID="odsAgente" runat="server" TypeName="C2P_Data.c2pDataSetTableAdapters.AgentsTableAdapter" SelectMethod="getNames" />

@@ -161,9 +161,11 @@ namespace C2P.WebUserControls
         {
             //toppe x pre-scegliere il menù a tendina 
             DropDownList ddlProducts = (DropDownList)sender;
-            if (ddlProducts.Items.FindByValue(CodItem) != null)
+            // la lista ha i gruppi prodotto: si sceglie quello dell'articolo
+            string prodotto = new C2P_Data.c2pDataSetTableAdapters.ItemsTableAdapter().getGroup(CodItem);
+            if (ddlProducts.Items.FindByValue(prodotto) != null)
             {
-                ddlProducts.SelectedIndex = ddlProducts.Items.IndexOf(ddlProducts.Items.FindByValue(CodItem));
+                ddlProducts.SelectedIndex = ddlProducts.Items.IndexOf(ddlProducts.Items.FindByValue(prodotto));
             }
         }
 

@@ -13,7 +13,6 @@
                     <ul class="dropdown-menu">
                         <li class="<%: liClass("ExistingProductOffer") %>"><a runat="server" href="~/ExistingProductOffer"><%: traduci("ExistingProductOffer") %></a></li>
                         <li class="<%: liClass("NewProductOffer") %>"><a runat="server" href="~/NewProductOffer"><%: traduci("NewProductOffer") %></a></li>
-                        <li class="<%: liClass("MakeSim") %>"><a runat="server" href="~/MakeSim"><%: traduci("MakeSim") %></a></li>
                         <li class="<%: liClass("OffersArchive") %>"><a runat="server" href="~/OffersArchive"><%: traduci("OffersArchive") %></a></li>
                     </ul>
                 </li>

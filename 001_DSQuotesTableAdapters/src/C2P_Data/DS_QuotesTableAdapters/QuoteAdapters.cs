@@ -306,11 +306,13 @@ namespace C2P_Data.DS_QuotesTableAdapters
         }
 
         /// <summary>
-        /// simulazione (tipo S) da un'offerta (tipo Q)
+        /// simulazione (tipo S) dal preventivo di quel codice e revisione, di qualunque tipo
+        /// (CodQuote è un solo numero per tutti i tipi)
         /// </summary>
         public DS_Quotes.QuoteListDataTable makeSim(long CodQuote, int QuoteRev, string UserName)
         {
-            return clone("S", UserName, "Q", CodQuote, QuoteRev);
+            string tipo = Convert.ToString(scalare("SELECT QuoteType FROM QuoteFull_S WHERE CodQuote = @cq AND QuoteRev = @qr", "@cq", CodQuote, "@qr", QuoteRev));
+            return clone("S", UserName, tipo, CodQuote, QuoteRev);
         }
 
         /// <summary>
