@@ -36,7 +36,8 @@ public enum reportRichiesto
 public class reportPrinter
 {
     /// <summary>
-    /// All callers share this single instance, including its stream list and page index.
+    /// All callers share this single instance, including its stream list and page index, so one
+    /// report at a time goes through it (see printAndLog).
     /// </summary>
     public static reportPrinter obj = new reportPrinter();
 
@@ -47,9 +48,10 @@ public class reportPrinter
 
     private Stream CreateStream(string name, string fileNameExtension, Encoding encoding, string mimeType, bool willSeek)
     {
-        // A stream named R rendered at 14:05:09.1234 becomes ~\temp\R_140509_1234.emf. The ffff
-        // part is ten-thousandths of a second, which keeps page files apart.
-        string filename = string.Format("~\\temp\\{0}_{1:HHmmss}_{1:ffff}.{2}", name, DateTime.Now, fileNameExtension);
+        // A stream named R rendered at 14:05:09.1234 as its third page becomes
+        // ~\temp\R_140509_1234_2.emf: the page number keeps apart the pages rendered within one
+        // tick of the clock.
+        string filename = string.Format("~\\temp\\{0}_{1:HHmmss}_{1:ffff}_{3}.{2}", name, DateTime.Now, fileNameExtension, m_streams.Count);
         Stream stream = new FileStream(SteamwareStrings.getFilePath(filename), FileMode.Create);
         m_streams.Add(stream);
         return stream;
@@ -83,6 +85,7 @@ public class reportPrinter
         // Metafile would read nothing here.
         Metafile pageImage = new Metafile(m_streams[m_currentPageIndex]);
         ev.Graphics.DrawImage(pageImage, ev.PageBounds);
+        pageImage.Dispose();
         m_currentPageIndex++;
         // Each stream holds one rendered page, so printing stops after the last stream. Three
         // streams give three PrintPage calls.
@@ -247,12 +250,18 @@ public class reportPrinter
     /// <param name="deviceInfo"></param>
     private void doEmfPrint(string printerName, LocalReport report, string deviceInfo)
     {
-        Export(report, deviceInfo);
-        // The shared instance keeps the page index between calls, so it must be reset before every
-        // print.
-        m_currentPageIndex = 0;
-        Print(printerName);
-        Dispose();
+        try
+        {
+            Export(report, deviceInfo);
+            // The shared instance keeps the page index between calls, so it must be reset before every
+            // print.
+            m_currentPageIndex = 0;
+            Print(printerName);
+        }
+        finally
+        {
+            Dispose();
+        }
     }
 
     /// <summary>
@@ -264,11 +273,18 @@ public class reportPrinter
     /// <param name="deviceInfo"></param>
     private void doLocalPdfPrint(LocalReport report, string deviceInfo)
     {
-        // Viene ora eseguito un export PDF
-        ExportPDF(report, deviceInfo);
-        m_currentPageIndex = 0;
-        // PDF streams are closed here, and the files stay in PdfFolder.
-        Dispose();
+        try
+        {
+            // Viene ora eseguito un export PDF
+            ExportPDF(report, deviceInfo);
+            m_currentPageIndex = 0;
+        }
+        finally
+        {
+            // PDF streams are closed here, also after a failed render, and the files stay in
+            // PdfFolder.
+            Dispose();
+        }
     }
 
     /// <summary>
@@ -340,7 +356,10 @@ public class reportPrinter
             {
                 lg.scriviLog(string.Format("Sto per inviare un report alla stampante {0}", printerName), tipoLog.Debug);
             }
-            obj.printReport(report, printerName, ticket, deviceInfo);
+            lock (obj)
+            {
+                obj.printReport(report, printerName, ticket, deviceInfo);
+            }
             if (logLevel > 5)
             {
                 lg.scriviLog(string.Format("inviato comando print alla stampante {0}", printerName), tipoLog.Debug);
