@@ -11,6 +11,11 @@ namespace C2P_CronJob
 {
     public partial class C2P_service: ServiceBase
     {
+        // timer del servizio: si ferma in OnStop, OnStart ne crea uno nuovo
+        private Timer timer;
+        // un tick alla volta: quello che arriva mentre il precedente elabora si salta
+        private readonly object elaborazione = new object();
+
         public C2P_service()
         {
             InitializeComponent();
@@ -31,9 +36,8 @@ namespace C2P_CronJob
             eventLog1.WriteEntry("C2P_Cronjob: servizio in OnStart");
 
             // Set up a timer that triggers every "timerShortSec" seconds.
-            Timer timer = new Timer();
-            // The timer is a local and timerShortSec is in seconds; zero or a negative value makes
-            // setting Interval throw.
+            timer = new Timer();
+            // timerShortSec is in seconds; zero or a negative value makes setting Interval throw.
             timer.Interval = ML.confReadInt("timerShortSec") * 1000;
             timer.Elapsed += new ElapsedEventHandler(this.OnTimer);
             timer.Start();
@@ -42,6 +46,8 @@ namespace C2P_CronJob
         protected override void OnStop()
         {
             eventLog1.WriteEntry("C2P_Cronjob: servizio in OnStop");
+            timer.Stop();
+            timer.Dispose();
         }
         protected override void OnContinue()
         {
@@ -50,29 +56,42 @@ namespace C2P_CronJob
         // elaborazione su timer ad intervallo breve
         public void  OnTimer(object sender, ElapsedEventArgs args)
         {
-            // Logica richieste elaborazione
-
-            // Se in modalità automatica
-            // verifico se già predisposte le richieste odierne
-            // se NON esistono inserisco le richieste del giorno
-            if (ML.confReadBool("AutoMode") && !checkDailyReq)
+            if (!System.Threading.Monitor.TryEnter(elaborazione))
             {
-                creaRichiesteImport();
-                eventLog1.WriteEntry("Inserite richieste import quotidiane", EventLogEntryType.Information);
+                return;
             }
-
-            // Se trovo richieste aperte processo la coda
-            if (checkPendingTicketReq)
+            try
             {
-                eventLog1.WriteEntry("Trovate richieste pendenti, inizio processing...", EventLogEntryType.Information);
-                processTicketlist();
-                eventLog1.WriteEntry("Completato processing richieste pendenti", EventLogEntryType.Information);
+                // Logica richieste elaborazione
+
+                // Se in modalità automatica
+                // verifico se già predisposte le richieste odierne
+                // se NON esistono inserisco le richieste del giorno
+                if (ML.confReadBool("AutoMode") && !checkDailyReq)
+                {
+                    if (creaRichiesteImport())
+                    {
+                        eventLog1.WriteEntry("Inserite richieste import quotidiane", EventLogEntryType.Information);
+                    }
+                }
+
+                // Se trovo richieste aperte processo la coda
+                if (checkPendingTicketReq)
+                {
+                    eventLog1.WriteEntry("Trovate richieste pendenti, inizio processing...", EventLogEntryType.Information);
+                    processTicketlist();
+                    eventLog1.WriteEntry("Completato processing richieste pendenti", EventLogEntryType.Information);
+                }
+
+                // log di test
+                if ( ML.confReadInt("_logLevel") > 6)
+                {
+                    eventLog1.WriteEntry("Verifiche timer", EventLogEntryType.Information);
+                }
             }
-
-            // log di test
-            if ( ML.confReadInt("_logLevel") > 6)
+            finally
             {
-                eventLog1.WriteEntry("Verifiche timer", EventLogEntryType.Information);
+                System.Threading.Monitor.Exit(elaborazione);
             }
         }
         /// <summary>
@@ -83,9 +102,9 @@ namespace C2P_CronJob
             get
             {
                 bool answ = true;
-                // Before importStartHour the daily requests count as created only if a pending
-                // ticket is due by importStartHour plus 5 minutes; from that hour on the getter
-                // returns true, so OnTimer never creates requests after that hour.
+                // Before importStartHour the daily requests count as created if a ticket, processed
+                // or not, was requested today by importStartHour plus 5 minutes; from that hour on
+                // the getter returns true, so OnTimer never creates requests after that hour.
                 if (DateTime.Now < DateTime.Now.Date.AddHours(ML.confReadInt("importStartHour")))
                 {
                     try
@@ -96,7 +115,7 @@ namespace C2P_CronJob
 
                         // Any exception is swallowed and answ stays true, so a failed query blocks
                         // request creation rather than duplicating it.
-                        answ = DtProxy.man.taImpTL.getPending(endPeriodo).Count > 0;
+                        answ = DtProxy.man.taImpTL.getRequested(DateTime.Now.Date, endPeriodo).Count > 0;
                     }
                     catch
                     {
@@ -174,11 +193,13 @@ namespace C2P_CronJob
                 // number and {1} as the file path.
                 string par = string.Format(ML.confReadString(stepCode + "_par"), prevNumTicket, filePath);
                 currStepRow = DtProxy.man.taImpTL.InsertQuery(ML.confReadString(stepCode + "_stp"), par, dataRich)[0];
-                // On any failure this returns 0, and the next step is then chained to ticket 0.
                 answ = currStepRow.NumTicket;
             }
-            catch
+            catch (Exception exc)
             {
+                // la richiesta non è inserita: si logga e la catena si ferma qui
+                eventLog1.WriteEntry(string.Format("Errore inserimento ticket {0}: {1}", stepCode, exc.Message), EventLogEntryType.Error);
+                throw;
             }
 
             return answ;
@@ -188,7 +209,7 @@ namespace C2P_CronJob
         /// 
         /// La prima fase di ogni richiesta viene creata al RECUPERO dei dati
         /// </summary>
-        protected void creaRichiesteImport()
+        protected bool creaRichiesteImport()
         {            
             DateTime cronOraStart = DateTime.Now.Date.AddHours(ML.confReadInt("importStartHour"));
             try
@@ -205,9 +226,12 @@ namespace C2P_CronJob
                 numTicket = insertStepTicket("step02", numTicket, adesso.AddMinutes(1), "");
                 numTicket = insertStepTicket("step03", numTicket, adesso.AddMinutes(2), "");
             }
-            catch
+            catch (Exception exc)
             {
+                eventLog1.WriteEntry(string.Format("Richieste import quotidiane non inserite: {0}", exc.Message), EventLogEntryType.Error);
+                return false;
             }
+            return true;
         }
     }
 }

@@ -31,6 +31,7 @@ namespace C2P.Tests
                 k + "I;Profilo PDM;" + k + "G;1,25;;1500;30000;" + k + "P;");
             scriviCsv("import/", "PDM_Costs.csv", "CodPlant;CodItemGroup;NetProd01;WSR01;MSR01;FC4UG01;VC4UG01;OH4UG01;SC4UG01;NetProd04;DSR;FC4UG04;VC4UG04",
                 k + "P;" + k + "G;900;0.1;0.02;300;200;100;500;2000;0.01;50;50");
+            Db.Scalar("DELETE FROM Import_TicketList");
             var servizio = new C2P_service();
 
             servizio.OnTimer(null, null);
@@ -47,6 +48,26 @@ namespace C2P.Tests
             long ultimo = Convert.ToInt64(Db.Scalar("SELECT MAX(NumTicket) FROM Import_TicketList"));
             Assert.Equal(3L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM Import_TicketList WHERE NumTicket > @p0 - 3 AND FlgOk = 1", ultimo)));
             Assert.Contains("Merge di 1 articoli", (string)Db.Scalar("SELECT GROUP_CONCAT(TextData) FROM Import_Log WHERE Ticket = @p0", ultimo));
+
+            // la catena del giorno è elaborata: il tick successivo non la rimette in coda
+            servizio.OnTimer(null, null);
+            Assert.Equal(ultimo, Convert.ToInt64(Db.Scalar("SELECT MAX(NumTicket) FROM Import_TicketList")));
+        }
+
+        [Fact]
+        public void ServiceTimer_OverlappingTicksQueueTheDailyChainOnce()
+        {
+            Db.Scalar("DELETE FROM Import_TicketList");
+            var servizio = new C2P_service();
+            var partenza = new System.Threading.Barrier(2);
+            var ticks = Enumerable.Range(0, 2).Select(i => new System.Threading.Thread(() =>
+            {
+                partenza.SignalAndWait();
+                servizio.OnTimer(null, null);
+            })).ToList();
+            ticks.ForEach(t => t.Start());
+            ticks.ForEach(t => t.Join());
+            Assert.Equal(3L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM Import_TicketList")));
         }
 
         [Fact]

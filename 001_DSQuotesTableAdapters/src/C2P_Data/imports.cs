@@ -254,6 +254,14 @@ namespace C2P_Data.DS_UtilityTableAdapters
             return riempi(new DS_Utility.Import_TicketListDataTable(), "SELECT * FROM Import_TicketList WHERE FlgElab = 0 AND DtRich <= @dt ORDER BY DtRich, NumTicket", "@dt", upTo);
         }
 
+        /// <summary>
+        /// ticket richiesti tra from e upTo, elaborati o no
+        /// </summary>
+        public DS_Utility.Import_TicketListDataTable getRequested(DateTime from, DateTime upTo)
+        {
+            return riempi(new DS_Utility.Import_TicketListDataTable(), "SELECT * FROM Import_TicketList WHERE DtRich >= @from AND DtRich <= @dt ORDER BY DtRich, NumTicket", "@from", from, "@dt", upTo);
+        }
+
         private static void log(int ticket, int prev, string testo, bool ok)
         {
             esegui("CALL usp_ImportLog(@t, @p, @txt, @ok, @err)", "@t", ticket, "@p", prev, "@txt", testo, "@ok", ok, "@err", !ok);
