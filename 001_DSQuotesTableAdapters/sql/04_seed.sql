@@ -1,7 +1,7 @@
 -- C2P: dati iniziali dell'applicazione (tabelle SteamWare: utente di default del login e
 -- traduzioni inglesi dei messaggi).
 
--- utente di default (appSetting defaultUser come dominio e utente) con i soli diritti base
+-- utente di default (appSettings defaultDomain e defaultUser) con i soli diritti base
 INSERT IGNORE INTO Utenti (USER_NAME, Cognome, Nome, Dominio, UserAD, CodGruppo, numAuth) VALUES
     ('default@c2p.local', 'Default', 'User', 'C2PDEFAULT', 'C2PDEFAULT', 'USERS', 0);
 INSERT IGNORE INTO Diritti (USER_NAME, CodModulo, CodFunzione) VALUES ('default@c2p.local', 'C2P', 'User');
@@ -110,4 +110,4 @@ INSERT IGNORE INTO Vocabolario (Lingua, Lemma, Traduzione) VALUES
     ('EN', 'DiesGroupHelp', 'Upload DiesGroupRaw.csv (CodDiesGroup;DiesPrice_avg;DiesTecLife, header in the first row): its rows update the dies groups.'),
     ('EN', 'TranspCostHelp', 'Upload TranspCostRaw.csv (TranspZone;CodInco;TranspCost, header in the first row): its rows update the transport costs.'),
     ('EN', 'MarginReportHelp', '1. upload the orders file MarginRep_Import.csv (OrderNum;DtOrder;CodClient;CodItem;RawMat;Qty;Price;RawMatCost;CodInco), 2. acquire the orders, 3. see the margins of the orders.'),
-    ('EN', 'ERR-FU-002', 'This file type is not accepted.');
+    ('EN', 'ERR-FU-001', 'Upload failed:'), ('EN', 'ERR-FU-002', 'This file type is not accepted.');

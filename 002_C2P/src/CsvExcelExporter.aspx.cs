@@ -73,7 +73,9 @@ namespace C2P
                 foreach (DataColumn dataColumn in csvDt.Columns)
                 {
                     object column = row[dataColumn];
-                    cells.Add(column.ToString().Replace("\n", " ").Replace("\r", ""));
+                    string cell = column.ToString().Replace("\n", " ").Replace("\r", "");
+                    // un valore che contiene il separatore va tra virgolette (virgolette interne raddoppiate)
+                    cells.Add(cell.Contains(FIELDTERMINATOR) ? "\"" + cell.Replace("\"", "\"\"") + "\"" : cell);
                 }
                 listCsv.Add(string.Join(FIELDTERMINATOR, cells.ToArray()));
             }

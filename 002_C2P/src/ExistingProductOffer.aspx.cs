@@ -43,9 +43,9 @@ namespace C2P {
             string CodItem = this.acArticolo.valore;
 
             if (isNew) {
-                ret = string.Format("~/NewProductOffer?RawMat={0}&CodItem={1}", _rawMat, CodItem);
+                ret = string.Format("~/NewProductOffer?RawMat={0}&CodItem={1}", HttpUtility.UrlEncode(Convert.ToString(_rawMat)), HttpUtility.UrlEncode(CodItem));
             } else {
-                ret = string.Format("~/Quote?RawMat={0}&CodItem={1}", _rawMat, CodItem);
+                ret = string.Format("~/Quote?RawMat={0}&CodItem={1}", HttpUtility.UrlEncode(Convert.ToString(_rawMat)), HttpUtility.UrlEncode(CodItem));
             }
             return ret;
         }

@@ -18,7 +18,7 @@ namespace C2P
         protected void Page_Load(object sender, EventArgs e)
         {
             CodItem = Request.QueryString["CodItem"];
-            lblCodItem.Text = CodItem;
+            lblCodItem.Text = HttpUtility.HtmlEncode(CodItem);
             mod_imgPreview.CodItem = CodItem;
         }
 
@@ -72,8 +72,11 @@ namespace C2P
                             logger.lg.scriviLog("MakeSim: Step 03", tipoLog.Analisi);
                         }
                     }
-                    catch
-                    { }
+                    catch (Exception exc)
+                    {
+                        lblAcqOut.Text = exc.Message;
+                        logger.lg.scriviLog(string.Format("MakeSim: errore in creazione offerta: {0}", exc), tipoLog.ERROR);
+                    }
 
                     if (numOffer > 0)
                     {

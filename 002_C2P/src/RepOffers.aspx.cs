@@ -30,12 +30,12 @@ namespace C2P
 
                 repView.Src = string.Format("{0}/ReportViewer.aspx?ticket={1}&lingua={2}&QuoteType={3}&CodQuote={4}&QuoteRev={5}&TypeDoc={6}&livAuth={7}",
                     memLayer.ML.confReadString("reportsUrl"),
-                    Request.QueryString["ticket"],
-                    user_std.UtSn.lingua,
-                    Request.QueryString["QuoteType"],
-                    Request.QueryString["CodQuote"],
-                    Request.QueryString["QuoteRev"],
-                    Request.QueryString["TypeDoc"],
+                    HttpUtility.UrlEncode(Request.QueryString["ticket"]),
+                    HttpUtility.UrlEncode(user_std.UtSn.lingua),
+                    HttpUtility.UrlEncode(Request.QueryString["QuoteType"]),
+                    HttpUtility.UrlEncode(Request.QueryString["CodQuote"]),
+                    HttpUtility.UrlEncode(Request.QueryString["QuoteRev"]),
+                    HttpUtility.UrlEncode(Request.QueryString["TypeDoc"]),
                     liv);
             }
         }

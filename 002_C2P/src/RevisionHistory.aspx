@@ -28,7 +28,7 @@
             <asp:BoundField DataField="UserMod" HeaderText="User" SortExpression="UserMod" />
         </Columns>
     </asp:GridView>
-    <asp:ObjectDataSource ID="odsQuotes" runat="server" TypeName="C2P_Data.DS_QuotesTableAdapters.QuoteList_QTableAdapter" SelectMethod="getRevisions">
+    <asp:ObjectDataSource ID="odsQuotes" runat="server" OnSelected="odsQuotes_Selected" TypeName="C2P_Data.DS_QuotesTableAdapters.QuoteList_QTableAdapter" SelectMethod="getRevisions">
         <SelectParameters>
             <asp:QueryStringParameter Name="QuoteType" QueryStringField="QuoteType" Type="String" />
             <asp:QueryStringParameter Name="CodQuote" QueryStringField="CodQuote" Type="Int64" />

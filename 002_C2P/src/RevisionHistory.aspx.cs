@@ -117,6 +117,14 @@ namespace C2P
             setBtnVisib();
         }
 
+        private int righeTotali;
+
+        protected void odsQuotes_Selected(object sender, ObjectDataSourceStatusEventArgs e)
+        {
+            // righe trovate dalla select: il totale mostrato sotto la griglia
+            righeTotali = ((System.Data.DataTable)e.ReturnValue).Rows.Count;
+        }
+
         /// <summary>
         /// recupera # records...
         /// </summary>
@@ -124,7 +132,7 @@ namespace C2P
         {
             get
             {
-                return string.Format("{0} ({1})", grView.Rows.Count, grView.PageSize * (grView.PageCount - 1) + grView.Rows.Count);
+                return string.Format("{0} ({1})", grView.Rows.Count, righeTotali);
             }
         }
 
@@ -214,8 +222,9 @@ namespace C2P
             {
                 myTicket = C2P_Data.DtProxy.man.taRPT.reserveTicket("SchedaCosto", user_std.UtSn.userNameAD)[0].Ticket;
             }
-            catch
+            catch (Exception exc)
             {
+                logger.lg.scriviLog(string.Format("Errore in prenotazione ticket di stampa: {0}", exc), tipoLog.ERROR);
                 myTicket = 0;
             }
 

@@ -10,7 +10,7 @@
     </Columns>
 </asp:GridView>
 <asp:Label ID="lblNumRec" runat="server" CssClass="text-muted small" />
-<asp:ObjectDataSource ID="ods" runat="server" TypeName="SteamWare.VocabolarioTableAdapter" SelectMethod="getByLemma" UpdateMethod="UpdateQuery" OldValuesParameterFormatString="original_{0}">
+<asp:ObjectDataSource ID="ods" runat="server" OnSelected="ods_Selected" TypeName="SteamWare.VocabolarioTableAdapter" SelectMethod="getByLemma" UpdateMethod="UpdateQuery" OldValuesParameterFormatString="original_{0}">
     <SelectParameters><asp:SessionParameter Name="lemma" SessionField="lemma_sel" Type="String" ConvertEmptyStringToNull="false" /></SelectParameters>
     <UpdateParameters>
         <asp:Parameter Name="Traduzione" Type="String" />

@@ -8,6 +8,14 @@ using System;
 public partial class mod_lemmiVocab : UserControl
 {
 
+	private int righeTotali;
+
+	protected void ods_Selected(object sender, System.Web.UI.WebControls.ObjectDataSourceStatusEventArgs e)
+	{
+		// righe trovate dalla select: il totale mostrato sotto la griglia
+		righeTotali = ((System.Collections.ICollection)e.ReturnValue).Count;
+	}
+
 	protected void grView_DataBound(Object sender, EventArgs e)
 	{
 		if (grView.Rows.Count > 0)
@@ -26,7 +34,7 @@ public partial class mod_lemmiVocab : UserControl
 			}
 
 			int numRecTot;
-			numRecTot = grView.Rows.Count + grView.PageSize * (grView.PageCount - 1);
+			numRecTot = righeTotali;
 			this.lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, numRecTot);
 		}
 		else

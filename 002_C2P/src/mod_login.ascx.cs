@@ -135,7 +135,7 @@ public partial class mod_login : SteamWare.ApplicationUserControl
             user_std utente = new user_std();
 
             {
-                string dominio_def = memLayer.ML.confReadString("defaultUser");
+                string dominio_def = memLayer.ML.confReadString("defaultDomain");
                 string user_def = memLayer.ML.confReadString("defaultUser");
                 if (utente.ADuserOk(dominio_def, user_def))
                 {

@@ -99,10 +99,10 @@ public partial class mod_ricercaGenerica : UserControl
 		else
 		{
 			memLayer.ML.setSessionVal("valoreCercato", testoRicerca);
-			if (this.eh_nuovaRicerca != null)
-			{
-				eh_nuovaRicerca(this, new System.EventArgs());
-			}
+		}
+		if (this.eh_nuovaRicerca != null)
+		{
+			eh_nuovaRicerca(this, new System.EventArgs());
 		}
 	}
 

@@ -14,7 +14,7 @@
     </Columns>
 </asp:GridView>
 <asp:Label ID="lblNumRec" runat="server" CssClass="text-muted small" />
-<asp:ObjectDataSource ID="ods" runat="server" TypeName="SteamWare.VocabolarioTableAdapter" SelectMethod="GetData" UpdateMethod="UpdateQuery"
+<asp:ObjectDataSource ID="ods" runat="server" OnSelected="ods_Selected" TypeName="SteamWare.VocabolarioTableAdapter" SelectMethod="GetData" UpdateMethod="UpdateQuery"
     OldValuesParameterFormatString="original_{0}" OnUpdated="ods_Updated" OnInserted="ods_Inserted">
     <SelectParameters><asp:SessionParameter Name="searchVal" SessionField="valoreCercato" Type="String" ConvertEmptyStringToNull="false" /></SelectParameters>
     <UpdateParameters>

@@ -51,7 +51,7 @@ public partial class mod_vocabolario : SteamWare.UserControl
     }
     private void creaNuovoLemma()
     {
-        if (this.txtNewLemma.Text != "")
+        if (this.txtNewLemma.Text.Trim() != "")
         {
             // memorizzo id nuovo lemma
             DataWrap.DW.creaNuovoLemmaVoc(this.txtNewLemma.Text.Trim());
@@ -72,6 +72,14 @@ public partial class mod_vocabolario : SteamWare.UserControl
         get { return grView.PageSize; }
         set { grView.PageSize = value; }
     }
+    private int righeTotali;
+
+    protected void ods_Selected(object sender, ObjectDataSourceStatusEventArgs e)
+    {
+        // righe trovate dalla select: il totale mostrato sotto la griglia
+        righeTotali = ((System.Data.DataTable)e.ReturnValue).Rows.Count;
+    }
+
     /// <summary>
     /// create header
     /// </summary>
@@ -96,7 +104,7 @@ public partial class mod_vocabolario : SteamWare.UserControl
             }
 
             int numRecTot;
-            numRecTot = grView.Rows.Count + grView.PageSize * (grView.PageCount - 1);
+            numRecTot = righeTotali;
             this.lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, numRecTot);
         }
         else

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Web;
 using System.Web.UI;
 using Microsoft.Reporting.WebForms;
 using C2P_Data;
@@ -114,10 +115,17 @@ namespace C2P_Report
                 string par1 = "1";
                 try
                 {
-                    par1 = Request.QueryString["livAuth"];
+                    par1 = Request.QueryString["livAuth"] ?? par1;
                 }
                 catch
                 {
+                }
+                // il livello richiesto vale al più quello dei diritti dell'utente del dispositivo
+                int livMax = livelloUtente();
+                int livRichiesto;
+                if (!int.TryParse(par1, out livRichiesto) || livRichiesto > livMax)
+                {
+                    par1 = livMax.ToString();
                 }
                 #endregion
                 ReportParameter rptPar1 = new ReportParameter("Authoriz", par1);
@@ -125,6 +133,27 @@ namespace C2P_Report
 
                 #endregion
             }
+        }
+
+        /// <summary>
+        /// livello di autorizzazione dell'utente del dispositivo (cookie), come lo calcola RepOffers
+        /// del sito C2P: 3 vede i costi (SuperAdmin, Admin), 2 SuperUser, 1 gli altri
+        /// </summary>
+        private int livelloUtente()
+        {
+            string utente = "";
+            HttpCookie cookie = Request.Cookies[devicesAuthProxy.AuthCookieName];
+            if (cookie != null)
+            {
+                var dispositivi = devicesAuthProxy.stObj.taAnagDev.getByDeviceSecret(cookie.Value);
+                utente = dispositivi.Count > 0 ? dispositivi[0].USER_NAME : "";
+            }
+            devicesAuthProxy.stObj.startUpUtente(utente);
+            if (devicesAuthProxy.stObj.userHasRight("SuperAdmin") || devicesAuthProxy.stObj.userHasRight("Admin"))
+            {
+                return 3;
+            }
+            return devicesAuthProxy.stObj.userHasRight("SuperUser") ? 2 : 1;
         }
 
         private static string percorsoReportOfferte(string quoteType)

@@ -51,6 +51,10 @@ namespace C2P.Tests
             browser.ApriIframe();
             Assert.Contains("<td>" + q1 + "</td>", browser.Html);
             Assert.Contains("<td>" + q2 + "</td>", browser.Html);
+            Assert.Contains("Authoriz: 3", browser.Html);
+            // senza livello richiesto il report resta al livello di base
+            browser.Get(browser.Url.PathAndQuery.TrimStart('/').Replace("&livAuth=3", ""));
+            Assert.Contains("Authoriz: 1", browser.Html);
         }
 
         [Fact]
@@ -66,6 +70,13 @@ namespace C2P.Tests
             browser.PostBack(arc + "lbtSearch");
             Assert.Equal(0, Regex.Matches(browser.Html, "name=\"[^\"]*chkSelect\"").Count);
             Assert.Contains("0 (0)", browser.Html);
+
+            // una data scritta male si respinge: il selettore torna alle date del periodo
+            string inizio = browser.Campo("mod_selPeriodo1$txtInizio");
+            browser.PostBack(inizio, inizio, "ieri");
+            browser.PostBack(arc + "mod_selPeriodo1$btnUpdate", inizio, "ieri");
+            Assert.Contains(DateTime.Now.AddDays(-1).ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture), browser.Html);
+            Assert.DoesNotContain("value=\"ieri\"", browser.Html);
         }
 
         [Fact]

@@ -29,11 +29,36 @@ namespace C2P.Tests
             browser.Get("CsvExcelExporter?table=DiesGroup");
             Assert.StartsWith("CodDiesGroup;DiesPrice_avg;DiesTecLife", browser.Html);
             Assert.Contains(k + ";1500.000000;25000.000000", browser.Html);
+            // un valore con il separatore dei campi si esporta tra virgolette
+            Db.Scalar("INSERT INTO DiesGroup (CodDiesGroup) VALUES (@p0)", k + ";2");
+            browser.Get("CsvExcelExporter?table=DiesGroup");
+            Assert.Contains("\"" + k + ";2\";0.000000;0.000000", browser.Html);
 
             browser = carica("TranspCostMan", "text/csv", "TranspZone;CodInco;TranspCost\n" + k + ";DAP;0.07\n");
             Assert.Contains("<td>" + k + "</td>", browser.Html);
             browser.Get("CsvExcelExporter?table=TranspCost");
             Assert.Contains(k + ";DAP;0.070000", browser.Html);
+        }
+
+        [Fact]
+        public void UploadWithAMalformedNumber_ShowsTheFailure()
+        {
+            string k = Db.NewCode();
+            try
+            {
+                var browser = carica("DiesGroupMan", "text/csv", "CodDiesGroup;DiesPrice_avg;DiesTecLife\n" + k + ";1500 EUR;25000\n");
+                Assert.Contains("Upload failed: Truncated incorrect DECIMAL value: '1500 EUR'", browser.Html);
+                Assert.DoesNotContain("Upload and Import done", browser.Html);
+
+                browser = carica("TranspCostMan", "text/csv", "TranspZone;CodInco;TranspCost\n" + k + ";DAP;0.07 EUR\n");
+                Assert.Contains("Upload failed: Truncated incorrect DECIMAL value: '0.07 EUR'", browser.Html);
+                Assert.DoesNotContain("Upload and Import done", browser.Html);
+            }
+            finally
+            {
+                Db.Scalar("DELETE FROM DiesGroupRaw WHERE label = 0");
+                Db.Scalar("DELETE FROM TranspCostRaw WHERE label = 0");
+            }
         }
 
         [Fact]

@@ -79,6 +79,13 @@ namespace C2P.Tests
             browser.EditFirstRow("ctl00$Main$mod_PackageMan$grView", "PkgCost", "0.045", "PkgDesc", "Cassa " + k);
             Assert.Contains("Cassa " + k, browser.Html);
             Assert.Equal(0.045m, Convert.ToDecimal(Db.Scalar("SELECT PkgCost FROM Packages WHERE CodPackag = @p0", k)));
+
+            // tre righe trovate, due per pagina: la prima pagina conta il totale vero
+            Db.Scalar("INSERT INTO Packages (CodPackag) VALUES (@p0), (@p1)", k + "B", k + "C");
+            cerca(browser, k);
+            string righe = browser.Campo("mod_righePag$txtNumRighe");
+            browser.PostBack(righe, righe, "2");
+            Assert.Contains("2 (3)", browser.Html);
         }
 
         [Fact]

@@ -138,6 +138,10 @@ namespace C2P.Tests
             Assert.Contains("Batch and base cost must be greater than zero.", browser.Html);
             browser.PostBack("ctl00$Main$btnNew", "ctl00$Main$txtBase6060", "2.5", "ctl00$Main$txtBatchQty", "5000", "ctl00$Main$ddlCodCustomer", k + "C");
             Assert.Contains("Choose an alloy.", browser.Html);
+            // un costo base fuori misura: l'inserimento fallisce e la pagina lo dice
+            browser.PostBack("ctl00$Main$btnNew", "ctl00$Main$txtBase6060", "10000000000000", "ctl00$Main$txtBatchQty", "5000", "ctl00$Main$ddlCodCustomer", k + "C", "ctl00$Main$ddlRawMat", k + "R");
+            Assert.Equal("/MakeSim", browser.Url.AbsolutePath);
+            Assert.Contains("Out of range value", browser.Html);
 
             browser.PostBack("ctl00$Main$btnNew", "ctl00$Main$txtBase6060", "2.5", "ctl00$Main$txtBatchQty", "5000", "ctl00$Main$ddlCodCustomer", k + "C", "ctl00$Main$ddlRawMat", k + "R");
             Assert.Equal("/NewProductOffer", browser.Url.AbsolutePath);

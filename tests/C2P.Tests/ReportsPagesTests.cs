@@ -55,6 +55,21 @@ namespace C2P.Tests
             browser.PostBack(ctrl + "btnDoAcquire", ctrl + "btnDoAcquire", "Acquire");
             Assert.Matches("Orders under cost</th><td class=\"text-right\">[1-9][0-9,]*</td>", browser.Html);
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM OrdersHist WHERE CodQuote IS NULL")));
+
+            // un file con una data che non esiste: la pagina dice che l'upload è fallito
+            try
+            {
+                browser.Get("MarginReport");
+                browser.PostBack(ctrl + "lbHeader");
+                browser.Upload(ctrl + "mod_fileUploader1$btnUpload", ctrl + "mod_fileUploader1$FileUploadControl", "ordini.csv", "text/csv",
+                    "OrderNum;DtOrder;CodClient;CodItem;RawMat;Qty;Price;RawMatCost;CodInco\n" + string.Format("{0}3;2026-02-30;{0}C;{0}I;{0}R;5000;6.5;2.5;DAP\n", k));
+                Assert.Contains("Upload failed: Incorrect datetime value: '2026-02-30'", browser.Html);
+                Assert.DoesNotContain("records acquired", browser.Html);
+            }
+            finally
+            {
+                Db.Scalar("DELETE FROM OrdersHistRaw WHERE label = 0");
+            }
         }
     }
 }

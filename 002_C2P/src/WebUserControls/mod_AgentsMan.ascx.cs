@@ -41,6 +41,14 @@ namespace C2P.WebUserControls
             }
         }
 
+        private int righeTotali;
+
+        protected void ods_Selected(object sender, ObjectDataSourceStatusEventArgs e)
+        {
+            // righe trovate dalla select: il totale mostrato sotto la griglia
+            righeTotali = ((System.Data.DataTable)e.ReturnValue).Rows.Count;
+        }
+
         /// <summary>
         /// Header link texts are translated after binding; cells without a LinkButton throw on the
         /// cast and are skipped.
@@ -62,7 +70,7 @@ namespace C2P.WebUserControls
                     { }
                 }
                 // label sul totale record...
-                int tot = grView.Rows.Count + (grView.PageSize * (grView.PageCount - 1));
+                int tot = righeTotali;
 
                 lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, tot);
             }
@@ -87,13 +95,13 @@ namespace C2P.WebUserControls
         }
 
         /// <summary>
-        /// Empty input does nothing. A new agent gets "-" for both types and 0 percent, the
+        /// Empty or blank input does nothing. A new agent gets "-" for both types and 0 percent, the
         /// searched value is set to the new name, and the redirect reloads the page so the grid
         /// shows it.
         /// </summary>
         private void creaNuovo()
         {
-            if(txtNewVal.Text != "")
+            if(txtNewVal.Text.Trim() != "")
             {
                 var ta = DtProxy.man.taAgent;
                 string newVal = txtNewVal.Text.Trim();

@@ -37,6 +37,14 @@ namespace C2P.WebUserControls
             }
         }
 
+        private int righeTotali;
+
+        protected void ods_Selected(object sender, ObjectDataSourceStatusEventArgs e)
+        {
+            // righe trovate dalla select: il totale mostrato sotto la griglia
+            righeTotali = ((System.Data.DataTable)e.ReturnValue).Rows.Count;
+        }
+
         /// <summary>
         /// Header link texts are translated after binding; cells without a LinkButton throw on the
         /// cast and are skipped.
@@ -58,7 +66,7 @@ namespace C2P.WebUserControls
                     { }
                 }
                 // label sul totale record...
-                int tot = grView.Rows.Count + (grView.PageSize * (grView.PageCount - 1));
+                int tot = righeTotali;
 
                 lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, tot);
             }

@@ -39,29 +39,35 @@ namespace C2P.WebUserControls
             arFolder = string.Format("{0}{1:yyyy}\\{1:MM}\\{1:dd}\\{1:HHmmss}\\", arFolder, adesso);
             subPathDest = string.Format("{0}{1:yyyy}\\{1:MM}\\{1:dd}\\{1:HHmmss}\\", subPathDest, adesso);
             SteamWare.fileMover.obj.muoviFile(sFolder, arFolder, "DiesGroupRaw.csv");
-            // Import, convert and merge each run even if an earlier step fails, because every
-            // exception is swallowed; the done message is shown anyway.
+            // A failing step stops the ones after it: its exception goes on to the uploader, which
+            // shows it instead of the done message.
             try
             {
                 // Import su tabella generica...
                 DtProxy.man.taDGD.import(tipoFile, subPathDest, "DiesGroupRaw.csv", FIELDTERMINATOR, ROWTERMINATOR, FIRSTROW, CODEPAGE, "errorDiesGroup.log", importGroup);
             }
             catch
-            { }
+            {
+                throw;
+            }
             try
             {
                 // Conversione in formato ordinato
                 DtProxy.man.taDGD.convert(tipoFile, importGroup);
             }
             catch
-            { }
+            {
+                throw;
+            }
             try
             {
                 // MERGE
                 DtProxy.man.taDGD.merge(tipoFile, importGroup, doUpdate);
             }
             catch
-            { }
+            {
+                throw;
+            }
             lblUploadDone.Text = string.Format("Upload and Import done for {0}", tipoFile); ;
             lg.scriviLog(lblUploadDone.Text);
         }

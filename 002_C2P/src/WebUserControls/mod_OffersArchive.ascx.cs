@@ -413,8 +413,9 @@ namespace C2P.WebUserControls
             {
                 ticket = DtProxy.man.taRPT.reserveTicket("SchedaCosto", SteamWare.user_std.UtSn.userNameAD)[0].Ticket;
             }
-            catch
+            catch (Exception exc)
             {
+                SteamWare.logger.lg.scriviLog(string.Format("Errore in prenotazione ticket di stampa: {0}", exc), SteamWare.tipoLog.ERROR);
                 ticket = 0;
             }
             if (ticket > 0)

@@ -29,6 +29,14 @@ namespace C2P.WebUserControls
             }
         }
 
+        private int righeTotali;
+
+        protected void ods_Selected(object sender, System.Web.UI.WebControls.ObjectDataSourceStatusEventArgs e)
+        {
+            // righe trovate dalla select: il totale mostrato sotto la griglia
+            righeTotali = ((System.Data.DataTable)e.ReturnValue).Rows.Count;
+        }
+
         protected void grView_DataBound(object sender, EventArgs e)
         {
             if (grView.Rows.Count > 0)
@@ -44,7 +52,7 @@ namespace C2P.WebUserControls
                     {
                     }
                 }
-                int numItemTot = grView.Rows.Count + grView.PageSize * (grView.PageCount - 1);
+                int numItemTot = righeTotali;
                 lblNumRec.Text = $"{grView.Rows.Count} ({numItemTot})";
             }
             else
@@ -67,7 +75,7 @@ namespace C2P.WebUserControls
         private void creaNuovo()
         {
             int Num = 1;
-            if (txtNewVal.Text != "")
+            if (txtNewVal.Text.Trim() != "")
             {
                 var taT = C2P_Data.DtProxy.man.taPD;
                 taT.insertQuery(txtNewVal.Text.Trim(), txtNewVal.Text.Trim(), 0, Num);

@@ -16,7 +16,7 @@
     </Columns>
 </asp:GridView>
 <asp:Label ID="lblNumRec" runat="server" CssClass="text-muted small" />
-<asp:ObjectDataSource ID="ods" runat="server" TypeName="C2P_Data.c2pDataSetTableAdapters.PlantsTableAdapter" SelectMethod="GetData" UpdateMethod="Update"
+<asp:ObjectDataSource ID="ods" runat="server" OnSelected="ods_Selected" TypeName="C2P_Data.c2pDataSetTableAdapters.PlantsTableAdapter" SelectMethod="GetData" UpdateMethod="Update"
     OldValuesParameterFormatString="original_{0}" OnUpdating="ods_Updating">
     <SelectParameters>
         <asp:SessionParameter Name="searchVal" SessionField="valoreCercato" Type="String" ConvertEmptyStringToNull="false" />

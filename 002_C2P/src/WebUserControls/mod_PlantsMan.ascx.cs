@@ -30,6 +30,14 @@ namespace C2P.WebUserControls
             }
         }
 
+        private int righeTotali;
+
+        protected void ods_Selected(object sender, ObjectDataSourceStatusEventArgs e)
+        {
+            // righe trovate dalla select: il totale mostrato sotto la griglia
+            righeTotali = ((System.Data.DataTable)e.ReturnValue).Rows.Count;
+        }
+
         protected void grView_DataBound(object sender, EventArgs e)
         {
             if (grView.Rows.Count > 0)
@@ -45,7 +53,7 @@ namespace C2P.WebUserControls
                     {
                     }
                 }
-                int numItemTot = grView.Rows.Count + grView.PageSize * (grView.PageCount - 1);
+                int numItemTot = righeTotali;
                 lblNumRec.Text = $"{grView.Rows.Count} ({numItemTot})";
                 // controllo modifica
                 if (grView.EditIndex >= 0)
@@ -82,7 +90,7 @@ namespace C2P.WebUserControls
 
         private void creaNuovo()
         {
-            if (txtNewVal.Text != "")
+            if (txtNewVal.Text.Trim() != "")
             {
                 var taT = C2P_Data.DtProxy.man.taPlant;
                 taT.insertQuery(txtNewVal.Text.Trim(), txtNewVal.Text.Trim(), 0);

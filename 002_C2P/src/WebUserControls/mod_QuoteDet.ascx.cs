@@ -8,6 +8,7 @@ using static SteamWare.memLayer;
 using static SteamWare.user_std;
 using System;
 using System.Data;
+using System.Web;
 using System.Web.UI.WebControls;
 
 namespace C2P.WebUserControls
@@ -135,9 +136,9 @@ namespace C2P.WebUserControls
 
       private void updateBaseData()
       {
-        QuoteType = Request.QueryString["QuoteType"];
-        CodQuote = Request.QueryString["CodQuote"];
-        QuoteRev = Request.QueryString["QuoteRev"];
+        QuoteType = HttpUtility.HtmlEncode(Request.QueryString["QuoteType"]);
+        CodQuote = HttpUtility.HtmlEncode(Request.QueryString["CodQuote"]);
+        QuoteRev = HttpUtility.HtmlEncode(Request.QueryString["QuoteRev"]);
         IdxQS = 0;
         string codItem = "";
         try

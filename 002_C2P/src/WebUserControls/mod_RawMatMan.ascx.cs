@@ -38,6 +38,14 @@ namespace C2P.WebUserControls
             }
         }
 
+        private int righeTotali;
+
+        protected void ods_Selected(object sender, ObjectDataSourceStatusEventArgs e)
+        {
+            // righe trovate dalla select: il totale mostrato sotto la griglia
+            righeTotali = ((System.Data.DataTable)e.ReturnValue).Rows.Count;
+        }
+
         /// <summary>
         /// form row databound
         /// </summary>
@@ -64,9 +72,8 @@ namespace C2P.WebUserControls
 
                 #endregion traduco header
 
-                // Derived from the current page: with 10 rows on the last of 3 pages of size 25
-                // this gives 10 + 25*2 = 60. On any other page it can count more rows than exist.
-                int numRecTotali = grView.Rows.Count + grView.PageSize * (grView.PageCount - 1);
+                // The total is every row the select returned, whichever page is shown.
+                int numRecTotali = righeTotali;
                 lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, numRecTotali);
 
                 #region gestione valori in edit
@@ -132,9 +139,8 @@ namespace C2P.WebUserControls
 
         private void creaNuovo()
         {
-            // Empty input creates nothing. Whitespace-only input passes this check and is then
-            // inserted trimmed.
-            if (txtNewVal.Text != "")
+            // Empty or whitespace-only input creates nothing.
+            if (txtNewVal.Text.Trim() != "")
             {
                 DtProxy.man.taRMD.insertQuery(txtNewVal.Text.Trim());
                 // The new value is put in session under "valoreCercato" before the redirect, so

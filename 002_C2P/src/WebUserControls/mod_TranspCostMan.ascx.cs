@@ -55,7 +55,8 @@ namespace C2P.WebUserControls
             }
             catch
             {
-                // ha fallito l'import
+                // ha fallito l'import: l'errore va all'uploader, che lo mostra
+                throw;
             }
             //Posso convertire i dati .....
             try
@@ -65,6 +66,7 @@ namespace C2P.WebUserControls
             }
             catch
             {
+                throw;
             }
             //Faccio il merge dei dati .....
             try
@@ -75,6 +77,7 @@ namespace C2P.WebUserControls
             }
             catch
             {
+                throw;
             }
 
             lblUploadDone.Text = string.Format("Upload and Import done for {0}", dataTable);

@@ -34,6 +34,14 @@ namespace C2P.WebUserControls
             }
         }
 
+        private int righeTotali;
+
+        protected void ods_Selected(object sender, ObjectDataSourceStatusEventArgs e)
+        {
+            // righe trovate dalla select: il totale mostrato sotto la griglia
+            righeTotali = ((System.Data.DataTable)e.ReturnValue).Rows.Count;
+        }
+
         protected void grView_DataBound(object sender, EventArgs e)
         {
             if (grView.Rows.Count > 0)
@@ -52,7 +60,7 @@ namespace C2P.WebUserControls
                     }
                 }
                 // stampa n°rec.
-                int numTotRighe = grView.Rows.Count + grView.PageSize * (grView.PageCount - 1);
+                int numTotRighe = righeTotali;
                 lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, numTotRighe);
             }
             else

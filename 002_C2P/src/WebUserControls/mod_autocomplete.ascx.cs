@@ -266,11 +266,11 @@ namespace C2P.WebUserControls
 		{
 			get
 			{
-				return txtSel.AccessKey;
+				return txtSel.Attributes["contextKey"];
 			}
 			set
 			{
-				txtSel.AccessKey = value;
+				txtSel.Attributes["contextKey"] = value;
 			}
 		}
 

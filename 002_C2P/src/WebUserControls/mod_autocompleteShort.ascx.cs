@@ -279,11 +279,11 @@ namespace C2P.WebUserControls
         {
             get
             {
-                return txtSel.AccessKey;
+                return txtSel.Attributes["contextKey"];
             }
             set
             {
-                txtSel.AccessKey = value;
+                txtSel.Attributes["contextKey"] = value;
             }
         }
 

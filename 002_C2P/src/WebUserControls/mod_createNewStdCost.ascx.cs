@@ -32,8 +32,7 @@ namespace C2P.WebUserControls
 
         /// <summary>
         /// Processes one block and then redirects back to the list while records remain, which
-        /// chains the blocks. On error the create panel is closed, but the remaining count still
-        /// decides whether to redirect.
+        /// chains the blocks. On error the create panel is closed and the chain stops.
         /// </summary>
         private void processQLC()
         {
@@ -49,6 +48,8 @@ namespace C2P.WebUserControls
                 lg.scriviLog(string.Format("Errore in generazione listini StdCost: {0}", exc));
                 showCreate = false;
                 updateViews();
+                runningQLC = false;
+                return;
             }
 
             if (queueLenght() > 0)

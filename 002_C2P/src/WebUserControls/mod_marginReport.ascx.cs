@@ -76,7 +76,7 @@ namespace C2P.WebUserControls
             {
                 linesIn = C2P_Data.DtProxy.man.taOH.import(dataSet, archDir1, "MarginRep_Import.csv", FIELDTERMINATOR, ROWTERMINATOR, FIRSTROW, CODEPAGE, "errorOrdersHist.log", labelNum)[0].RecordsIn;
             }
-            catch { }
+            catch { throw; }
 
 
 
@@ -85,14 +85,14 @@ namespace C2P.WebUserControls
             {
                 convDone = C2P_Data.DtProxy.man.taOH.convert(dataSet, labelNum)[0].RecordsIn;
             }
-            catch { }
+            catch { throw; }
 
             // update DW
             try
             {
                 C2P_Data.DtProxy.man.taOH.merge(dataSet, labelNum, flgUpdate);
             }
-            catch { }
+            catch { throw; }
 
             // mostro messaggi
             lblUploadDone.Text = string.Format("{0} records IN, {1} records acquired", linesIn, convDone);
@@ -185,6 +185,8 @@ namespace C2P.WebUserControls
                 logger.lg.scriviLog(string.Format("Errore in acquisizione ordini storici: {0}", exc), tipoLog.WARNING);
                 // cambio visibilità
                 setModVisibility("DataProc");
+                runningQLR = false;
+                return;
             }
 
             // redirect in attesa di processing...

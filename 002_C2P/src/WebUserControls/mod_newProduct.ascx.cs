@@ -357,9 +357,9 @@ namespace C2P.WebUserControls
 
 		private void updateBaseData()
 		{
-			QuoteType = Request.QueryString["QuoteType"];
-			CodQuote = Request.QueryString["CodQuote"];
-			QuoteRev = Request.QueryString["QuoteRev"];
+			QuoteType = HttpUtility.HtmlEncode(Request.QueryString["QuoteType"]);
+			CodQuote = HttpUtility.HtmlEncode(Request.QueryString["CodQuote"]);
+			QuoteRev = HttpUtility.HtmlEncode(Request.QueryString["QuoteRev"]);
 
 			IdxQS = 0;
 			string codItem = "";

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace C2P.WebUserControls
 {
@@ -252,6 +253,7 @@ namespace C2P.WebUserControls
 			catch (Exception ex)
 			{
 				logger.lg.scriviLog(string.Format("Errore in creazione nuova quote: {0}{1}", Environment.NewLine, ex));
+				return;
 			}
 			// emit new quote
 			if (eh_newQuote != null)
@@ -297,12 +299,12 @@ namespace C2P.WebUserControls
             // carica dt
             // carico dati
             QuoteList_QTableAdapter taQL = DtProxy.man.taQL;
-            var qlRow = taQL.getByKey(qt, cq, qr)[0];
+            var qlRow = taQL.getByKey(qt, cq, qr).FirstOrDefault();
             // RawMats_Q
             QuoteRM_QTableAdapter taQRM = DtProxy.man.taQRM;
-            var rmRow = taQRM.getByKey(qt, cq, qr, 1)[0];
+            var rmRow = taQRM.getByKey(qt, cq, qr, 1).FirstOrDefault();
 
-            if (qlRow is object)
+            if (qlRow is object && rmRow is object)
             {
                 acCliente.selezione = qlRow.CodClient;
                 acCliente.valore = qlRow.CodClient;

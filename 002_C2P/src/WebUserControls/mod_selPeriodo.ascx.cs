@@ -211,9 +211,13 @@ namespace C2P.WebUserControls
         {
             //aggiorno intervallo selezionato
             this._intervallo = default(intervalloDate);
-            // Text that does not parse as a date throws here, uncaught, before any session update.
-            this._intervallo.inizio = Convert.ToDateTime(txtInizio.Text);
-            this._intervallo.fine = Convert.ToDateTime(txtFine.Text);
+            // Text that does not parse as a date is rejected: the selector shows the session dates
+            // again and nothing is updated.
+            if (!DateTime.TryParse(txtInizio.Text, out this._intervallo.inizio) || !DateTime.TryParse(txtFine.Text, out this._intervallo.fine))
+            {
+                aggiornaDateMostrate(false);
+                return;
+            }
 
             //verifico consistenza date e refresho intervallo...
             verificaCoerenzaDate();

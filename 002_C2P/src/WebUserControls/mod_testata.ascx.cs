@@ -39,7 +39,7 @@ namespace C2P.WebUserControls
             if (!Page.IsPostBack)
             {
                 Page.Title = Request.Url.ToString();
-                if (devicesAuthProxy.pagPrecedente != titolo)
+                if (devicesAuthProxy.pagCorrente != titolo)
                 {
                     devicesAuthProxy.pagPrecedente = devicesAuthProxy.pagCorrente;
                 }
