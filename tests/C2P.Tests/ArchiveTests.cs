@@ -135,6 +135,16 @@ namespace C2P.Tests
             Assert.Contains("Impiegati", browser.Html);
             Assert.Equal(prima + 1, Directory.GetFiles(oggi, "*.pdf").Length);
             Assert.StartsWith("%PDF", File.ReadAllText(Directory.GetFiles(oggi, "*.pdf").OrderBy(File.GetLastWriteTime).Last()));
+
+            // stampe contemporanee: ognuna scrive la sua copia PDF completa
+            var stampe = Enumerable.Range(0, 8).Select(i => new Sito()).ToList();
+            stampe.ForEach(s => s.Get("C2PReport/Default.aspx"));
+            var richieste = stampe.Select(s => new System.Threading.Thread(() => s.PostBack("", "btnReport", "Print"))).ToList();
+            richieste.ForEach(t => t.Start());
+            richieste.ForEach(t => t.Join());
+            var copie = Directory.GetFiles(oggi, "*.pdf").OrderBy(File.GetLastWriteTime).ToList();
+            Assert.Equal(prima + 9, copie.Count);
+            Assert.All(copie.Skip(prima + 1), f => Assert.StartsWith("%PDF", File.ReadAllText(f)));
         }
     }
 }
