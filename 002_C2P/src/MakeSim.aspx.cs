@@ -74,7 +74,7 @@ namespace C2P
                     }
                     catch (Exception exc)
                     {
-                        lblAcqOut.Text = exc.Message;
+                        lblAcqOut.Text = HttpUtility.HtmlEncode(exc.Message);
                         logger.lg.scriviLog(string.Format("MakeSim: errore in creazione offerta: {0}", exc), tipoLog.ERROR);
                     }
 
