@@ -38,7 +38,7 @@ start_db() {
 # ricrea il database $1 dalle tabelle del stand-in SteamWare e dai file SQL del data layer
 create_db() {
     mysql -uroot -e "DROP DATABASE IF EXISTS \`$1\`; CREATE DATABASE \`$1\` CHARACTER SET utf8mb4;"
-    for f in "$ROOT"/stubs/SteamWare/steamware.sql "$ROOT"/001_DSQuotesTableAdapters/sql/*.sql; do
+    for f in "$ROOT"/stubs/SteamWare/steamware.sql "$ROOT"/C2P_Data/sql/*.sql; do
         [ -f "$f" ] && mysql -uroot "$1" < "$f"
     done
 }
