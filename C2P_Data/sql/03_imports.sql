@@ -1,4 +1,4 @@
--- C2P data layer, part 2: import ticket queue, CSV imports, standard cost lists, margin report
+-- C2P data layer: import ticket queue, CSV imports, standard cost lists, margin report
 -- data (MariaDB).
 
 -- coda dei ticket di import e loro log
