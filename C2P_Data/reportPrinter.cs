@@ -9,8 +9,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Text;
 using System.Web;
-
-using System.Xml.Serialization;
 using SteamWare;
 using static SteamWare.logger;
 
@@ -214,8 +212,6 @@ public class reportPrinter
                 // setting dei reports e dei datasources
                 report.ReportPath = HttpContext.Current.Server.MapPath(".\\Reports\\ReportOffers.rdlc");
                 // creo datasources
-                dsDati = new System.Data.DataTable();
-                dsVocabolario = new System.Data.DataTable();
                 dsVocabolario = SteamWare.selDataVoc.mgr.getVocabolarioByLemma(user_std.UtSn.lingua, "C2P_prt1");
                 dsDati = DtProxy.man.taQFQ.repOffersByTicket(ticket);
                 // assegno
@@ -298,8 +294,6 @@ public class reportPrinter
     {
         bool answ = false;
 
-        Boolean qStampe = memLayer.ML.confReadBool("enableQueue");
-
         // impostazioni stampa (tipo file, dimensioni, margini)
         string outputFormat = "";
         string pageWidth = "";
@@ -333,8 +327,6 @@ public class reportPrinter
         deviceInfoParam = new devInfoParam(outputFormat, pageHeight, pageWidth, margin, margin, margin, margin);
 
         answ = printAndLog(ticket, printerName, answ, tipoReport, deviceInfoParam);
-
-        qStampe = memLayer.ML.confReadBool("enableQueue");
         return answ;
     }
 
