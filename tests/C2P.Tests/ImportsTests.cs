@@ -8,7 +8,7 @@ using Xunit;
 namespace C2P.Tests
 {
     /// <summary>
-    /// data layer, parte 2: catena di import del servizio, import CSV, listino costi standard,
+    /// data layer: catena di import del servizio, import CSV, listino costi standard,
     /// report margini
     /// </summary>
     [Collection("coda import")]

@@ -7,7 +7,7 @@ using Xunit;
 namespace C2P.Tests
 {
     /// <summary>
-    /// data layer, parte 1: offerte, calcolo del costo, revisioni e copie, ricerche, stampe
+    /// data layer: offerte, calcolo del costo, revisioni e copie, ricerche, stampe
     /// </summary>
     public class QuotesTests
     {
