@@ -4,7 +4,6 @@ using static SteamWare.devicesAuthProxy;
 using static SteamWare.logger;
 using static SteamWare.memLayer;
 using System;
-using System.Data;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -179,8 +178,8 @@ namespace C2P.WebUserControls
                 // check x vedere se user ha diritti residuali...
                 try
                 {
-                    int diritti = ((DataTable)stObj.taDiritti.getByUserModulo(grView.SelectedValue.ToString(), ML.confReadString("CodModulo"))).Rows.Count;
-                    var tot = ((DataTable)stObj.taFunzione.GetData()).Rows.Count;
+                    int diritti = stObj.taDiritti.getByUserModulo(grView.SelectedValue.ToString(), ML.confReadString("CodModulo")).Rows.Count;
+                    var tot = stObj.taFunzione.GetData().Rows.Count;
                     if (tot > diritti)
                     {
                         answ = true;
@@ -204,7 +203,7 @@ namespace C2P.WebUserControls
 
             try
             {
-                if (((DataTable)stObj.taDiritti.getByUserModulo(email.ToString(), ML.confReadString("CodModulo"))).Rows.Count == 0)
+                if (stObj.taDiritti.getByUserModulo(email.ToString(), ML.confReadString("CodModulo")).Rows.Count == 0)
                 {
                     answ = true;
                 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Web;
@@ -81,19 +80,19 @@ namespace C2P.WebUserControls
             DS_Quotes.QuoteFull_QRow qPrev = DtProxy.man.taQFQ.getLast()[0];
             DS_Quotes.QuoteFull_QRow q;
             // leggo i parametri
-            string fq_qt=  ((IDictionary)e.InputParameters)["QuoteType"].ToString();
-            string fq_cc =((IDictionary)e.InputParameters)["CodClient"].ToString();
+            string fq_qt=  e.InputParameters["QuoteType"].ToString();
+            string fq_cc =e.InputParameters["CodClient"].ToString();
 
-            decimal fq_rmc = Convert.ToDecimal(((IDictionary)e.InputParameters)["RawMatCost"], usCulture);
-            decimal fq_rme = Convert.ToDecimal(((IDictionary)e.InputParameters)["RawMatExtraCost"],usCulture);
-            int fq_bq=Convert.ToInt32(((IDictionary)e.InputParameters)["BatchQty"],usCulture);
-            string fq_ic=((IDictionary)e.InputParameters)["CodInco"].ToString();
+            decimal fq_rmc = Convert.ToDecimal(e.InputParameters["RawMatCost"], usCulture);
+            decimal fq_rme = Convert.ToDecimal(e.InputParameters["RawMatExtraCost"],usCulture);
+            int fq_bq=Convert.ToInt32(e.InputParameters["BatchQty"],usCulture);
+            string fq_ic=e.InputParameters["CodInco"].ToString();
             string fq_nt;
-            if (((IDictionary)e.InputParameters)["Note"] == null)
+            if (e.InputParameters["Note"] == null)
             {
               fq_nt = "-";
             }else{
-            fq_nt=((IDictionary)e.InputParameters)["Note"].ToString();
+            fq_nt=e.InputParameters["Note"].ToString();
             }
 
 
@@ -187,19 +186,19 @@ namespace C2P.WebUserControls
         {
             // gestioni particolari: 
             // 1) se result OK => reason = NA
-            if (((IDictionary)e.InputParameters)["OfferResult"].ToString() == "OK")
+            if (e.InputParameters["OfferResult"].ToString() == "OK")
             {
-                ((IDictionary)e.InputParameters)["KoReason"] = "NA";
+                e.InputParameters["KoReason"] = "NA";
             }
             // 2) se nota null o vuota => "-"
-            if (((IDictionary)e.InputParameters)["Note"] == null || ((IDictionary)e.InputParameters)["Note"].ToString() =="")
+            if (e.InputParameters["Note"] == null || e.InputParameters["Note"].ToString() =="")
             {
-                ((IDictionary)e.InputParameters)["Note"] = "-";
+                e.InputParameters["Note"] = "-";
             }
             // 3) se agente null => ""
-            if (((IDictionary)e.InputParameters)["Agente"] == null)
+            if (e.InputParameters["Agente"] == null)
             {
-                ((IDictionary)e.InputParameters)["Agente"] = "";
+                e.InputParameters["Agente"] = "";
             }
         }
 

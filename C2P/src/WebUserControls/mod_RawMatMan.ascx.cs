@@ -161,10 +161,10 @@ namespace C2P.WebUserControls
         protected void ods_Updating(object sender, ObjectDataSourceMethodEventArgs e)
         {
             // effettuo conversione da % a numero...
-            ((System.Collections.IDictionary)e.InputParameters)["ProcYield"] = percentuali.perc2num(((System.Collections.IDictionary)e.InputParameters)["ProcYield"].ToString());
-            ((System.Collections.IDictionary)e.InputParameters)["CSR"] = percentuali.perc2num(((System.Collections.IDictionary)e.InputParameters)["CSR"].ToString());
-            ((System.Collections.IDictionary)e.InputParameters)["SSR"] = percentuali.perc2num(((System.Collections.IDictionary)e.InputParameters)["SSR"].ToString());
-            ((System.Collections.IDictionary)e.InputParameters)["SSVR"] = percentuali.perc2num(((System.Collections.IDictionary)e.InputParameters)["SSVR"].ToString());
+            e.InputParameters["ProcYield"] = percentuali.perc2num(e.InputParameters["ProcYield"].ToString());
+            e.InputParameters["CSR"] = percentuali.perc2num(e.InputParameters["CSR"].ToString());
+            e.InputParameters["SSR"] = percentuali.perc2num(e.InputParameters["SSR"].ToString());
+            e.InputParameters["SSVR"] = percentuali.perc2num(e.InputParameters["SSVR"].ToString());
         }
     }
 }

@@ -80,8 +80,8 @@ namespace C2P.WebUserControls
         protected void odsQuotes_Updating(object sender, ObjectDataSourceMethodEventArgs e)
         {
             // effettuo conversione da % a numero...
-            ((System.Collections.IDictionary)e.InputParameters)["WSR01_sim"] = percentuali.perc2num(((System.Collections.IDictionary)e.InputParameters)["WSR01_sim"].ToString());
-            ((System.Collections.IDictionary)e.InputParameters)["MSR01_sim"] = percentuali.perc2num(((System.Collections.IDictionary)e.InputParameters)["MSR01_sim"].ToString());
+            e.InputParameters["WSR01_sim"] = percentuali.perc2num(e.InputParameters["WSR01_sim"].ToString());
+            e.InputParameters["MSR01_sim"] = percentuali.perc2num(e.InputParameters["MSR01_sim"].ToString());
         }
 
 
