@@ -25,8 +25,8 @@ namespace C2P.WebUserControls
             string dataTable = "TranspCostRaw";
             string uplDir = SteamWare.memLayer.ML.confReadString("importDataFolder");
             string archDir = SteamWare.memLayer.ML.confReadString("archiveDataFolder");
-            string aaaa = SteamWare.memLayer.ML.confReadString("uplDir");
-            string mm = SteamWare.memLayer.ML.confReadString("archDir");
+            string subPathSource = SteamWare.memLayer.ML.confReadString("uplDir");
+            string subPathDest = SteamWare.memLayer.ML.confReadString("archDir");
             string FIELDTERMINATOR = SteamWare.memLayer.ML.confReadString("FIELDTERMINATOR");
             string ROWTERMINATOR = SteamWare.memLayer.ML.confReadString("ROWTERMINATOR");
             string FIRSTROW = SteamWare.memLayer.ML.confReadString("FIRSTROW");
@@ -36,7 +36,7 @@ namespace C2P.WebUserControls
             //preparo path;
             DateTime adesso = DateTime.Now;
             archDir = string.Format("{0}{1:yyyy}\\{1:MM}\\{1:dd}\\{1:HHmmss}\\", archDir, adesso);
-            mm = string.Format("{0}{1:yyyy}\\{1:MM}\\{1:dd}\\{1:HHmmss}\\", mm, adesso);
+            subPathDest = string.Format("{0}{1:yyyy}\\{1:MM}\\{1:dd}\\{1:HHmmss}\\", subPathDest, adesso);
             //muovo file direttamente senza modifiche
             string newFile = "TranspCostRaw.csv";
             fileMover.obj.muoviFile(uplDir, archDir, newFile);
@@ -44,7 +44,7 @@ namespace C2P.WebUserControls
             try
             {
                 DtProxy.man.taTCD.import(dataTable,
-                                          mm,
+                                          subPathDest,
                                           newFile,
                                           FIELDTERMINATOR,
                                           ROWTERMINATOR,

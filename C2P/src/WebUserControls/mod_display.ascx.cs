@@ -50,7 +50,7 @@ namespace C2P.WebUserControls
             }
 		}
 
-        public bool showVav
+        public bool showVal
         {
             set
             {

@@ -45,8 +45,8 @@ namespace C2P.WebUserControls
                             // ..acquisisco il nome del file caricato
                             fileName = FileUploadControl.FileName;
                         }
-                        string bit = string.Format("{0}\\{1}", memLayer.ML.confReadString("importDataFolder"), fileName);
-                        FileUploadControl.SaveAs(bit);
+                        string filePath = string.Format("{0}\\{1}", memLayer.ML.confReadString("importDataFolder"), fileName);
+                        FileUploadControl.SaveAs(filePath);
 
 
                         StatusLabel.Text = string.Format("Upload status: File uploaded! - size: {0} kb", FileUploadControl.PostedFile.ContentLength / 1024);

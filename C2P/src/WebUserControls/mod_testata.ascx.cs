@@ -102,9 +102,9 @@ namespace C2P.WebUserControls
         /// <returns></returns>
         private bool checkPageIsAuth()
         {
-            bool pageIsNotInNoIndex = SteamWare.memLayer.ML.confReadString("PageNoIndex").IndexOf(titolo) >= 0;
+            bool pageIsInNoIndex = SteamWare.memLayer.ML.confReadString("PageNoIndex").IndexOf(titolo) >= 0;
             bool pageIsAuth = devicesAuthProxy.stObj.isPageEnabled(titolo);
-            return pageIsNotInNoIndex || pageIsAuth;
+            return pageIsInNoIndex || pageIsAuth;
         }
 
         /// <summary>
