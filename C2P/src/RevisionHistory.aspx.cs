@@ -60,7 +60,7 @@ namespace C2P
         }
 
         /// <summary>
-        /// propriet+á memorizzata nello stato della pagina per num di offerte selezionate
+        /// proprietà memorizzata nello stato della pagina per num di offerte selezionate
         /// </summary>
         protected int numSel
         {

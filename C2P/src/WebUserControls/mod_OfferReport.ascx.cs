@@ -7,7 +7,6 @@ using System.Web.UI;
 
 namespace C2P.WebUserControls
 {
-	// global using directives
 	using SteamWare;
 	using static SteamWare.memLayer;
 	using C2P_Data.DS_QuotesTableAdapters;
