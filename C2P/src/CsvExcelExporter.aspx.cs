@@ -40,7 +40,7 @@ namespace C2P
 
         private void doExportCsv()
         {
-            System.Data.DataTable csvDt = new DataTable();
+            System.Data.DataTable csvDt;
             switch (this.tableReq)
             {
                 case "DiesGroup":

@@ -150,16 +150,14 @@ namespace C2P
 
         protected void lbtConvert_Click(object sender, EventArgs e)
         {
-            int answ = 0;
             // e chiamo SB di calc delle statistiche
-            insertStepTicket("step02", answ, DateTime.Now, "");
+            insertStepTicket("step02", 0, DateTime.Now, "");
             doUpdate();
         }
 
         protected void lbtMerge_Click(object sender, EventArgs e)
         {
-            int answ = 0;
-            insertStepTicket("step03", answ, DateTime.Now, "");
+            insertStepTicket("step03", 0, DateTime.Now, "");
             doUpdate();
         }
 

@@ -33,9 +33,7 @@ public partial class mod_lemmiVocab : UserControl
 				}
 			}
 
-			int numRecTot;
-			numRecTot = righeTotali;
-			this.lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, numRecTot);
+			this.lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, righeTotali);
 		}
 		else
 		{

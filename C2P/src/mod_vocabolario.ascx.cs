@@ -103,9 +103,7 @@ public partial class mod_vocabolario : SteamWare.UserControl
                 }
             }
 
-            int numRecTot;
-            numRecTot = righeTotali;
-            this.lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, numRecTot);
+            this.lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, righeTotali);
         }
         else
         {

@@ -66,9 +66,7 @@ namespace C2P.WebUserControls
                     { }
                 }
                 // label sul totale record...
-                int tot = righeTotali;
-
-                lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, tot);
+                lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, righeTotali);
             }
             else
             {

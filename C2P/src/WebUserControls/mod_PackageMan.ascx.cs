@@ -52,8 +52,7 @@ namespace C2P.WebUserControls
                     {
                     }
                 }
-                int numItemTot = righeTotali;
-                lblNumRec.Text = $"{grView.Rows.Count} ({numItemTot})";
+                lblNumRec.Text = $"{grView.Rows.Count} ({righeTotali})";
             }
             else
             {

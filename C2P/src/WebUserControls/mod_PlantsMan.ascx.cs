@@ -53,8 +53,7 @@ namespace C2P.WebUserControls
                     {
                     }
                 }
-                int numItemTot = righeTotali;
-                lblNumRec.Text = $"{grView.Rows.Count} ({numItemTot})";
+                lblNumRec.Text = $"{grView.Rows.Count} ({righeTotali})";
                 // controllo modifica
                 if (grView.EditIndex >= 0)
                 {

@@ -73,8 +73,7 @@ namespace C2P.WebUserControls
                 #endregion traduco header
 
                 // The total is every row the select returned, whichever page is shown.
-                int numRecTotali = righeTotali;
-                lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, numRecTotali);
+                lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, righeTotali);
 
                 #region gestione valori in edit
 

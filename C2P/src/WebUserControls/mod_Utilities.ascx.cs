@@ -60,8 +60,7 @@ namespace C2P.WebUserControls
                     }
                 }
                 // stampa n°rec.
-                int numTotRighe = righeTotali;
-                lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, numTotRighe);
+                lblNumRec.Text = string.Format("{0} ({1})", grView.Rows.Count, righeTotali);
             }
             else
             {

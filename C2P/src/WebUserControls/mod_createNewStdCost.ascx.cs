@@ -37,7 +37,6 @@ namespace C2P.WebUserControls
         private void processQLC()
         {
             lg.scriviLog(string.Format("Inizio Processing dati QLC x StdCost: {0} rec", queueLenght()));
-            DateTime ora = DateTime.Now;
             try
             {
                 generateNewQLC();
@@ -78,7 +77,7 @@ namespace C2P.WebUserControls
             if (queueLenght() > 0)
             {
                 // eseguo il batch a blocchi... prendo creati con stored...
-                var data = DtProxy.man.taSC2C.generateNewQLC(numRig, string.Format("Created by {0} on {1:dd/MM/yy HH:mm}",user_std.UtSn.userNameAD, DateTime.Now), "C");
+                DtProxy.man.taSC2C.generateNewQLC(numRig, string.Format("Created by {0} on {1:dd/MM/yy HH:mm}",user_std.UtSn.userNameAD, DateTime.Now), "C");
             }
             else
             {

@@ -172,7 +172,6 @@ namespace C2P.WebUserControls
         private void processQLR()
         {
             logger.lg.scriviLog(string.Format("Inizio Processing dati QLR x RepMar: {0} rec", queueLenght()), tipoLog.DEBUG);
-            DateTime inizio = DateTime.Now;
 
             // in background lanciare POST PROCESSING
             try

@@ -3,7 +3,6 @@ using System.Linq;
 
 namespace C2P.WebUserControls
 {
-	// global using directives
 	using SteamWare;
 	using static SteamWare.memLayer;
 	using C2P_Data.DS_QuotesTableAdapters;
@@ -91,7 +90,6 @@ namespace C2P.WebUserControls
 
 		private void traduciObj()
 		{
-			string codClient = acCliente.contextKey;
 			acCliente.labelRicerca = traduci("acCliente");
 			acArticolo.labelRicerca = traduci("acArticolo");
 			lblLega.Text = traduci("acLega");
