@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # avvio di C2P su questa macchina: compila, avvia MariaDB e crea il database C2P dallo schema se manca,
 # installa i pacchetti front-end, avvia fastcgi-mono-server4 (/ = C2P/src, /C2PReport =
-# 004_C2PReport/src) dietro nginx su http://127.0.0.1:8080/ e il servizio di import (003).
+# 004_C2PReport/src) dietro nginx su http://127.0.0.1:8080/ e il servizio di import.
 # "scripts/start.sh stop" ferma quanto avviato.
 set -euo pipefail
 source "$(dirname "$0")/common.sh"
@@ -72,7 +72,7 @@ NGINX
 nginx -c "$RUN/nginx.conf"
 
 # servizio di import (non per i test: C2P_SERVICE=0)
-[ "${C2P_SERVICE:-1}" = 0 ] || (cd "$ROOT/003_C2PCronJob/bin/Debug/net48" && mono-service -l:"$DATA/cronjob.lock" -d:"$PWD" C2P_CronJob.exe)
+[ "${C2P_SERVICE:-1}" = 0 ] || (cd "$ROOT/C2P_CronJob/bin/Debug/net48" && mono-service -l:"$DATA/cronjob.lock" -d:"$PWD" C2P_CronJob.exe)
 
 # attesa del primo avvio dei due siti (compilazione del markup)
 for page in UserAdmin C2PReport/Default.aspx; do
