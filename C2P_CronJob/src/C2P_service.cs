@@ -111,7 +111,7 @@ namespace C2P_CronJob
                     {
                         // Soglia intervallo: ripristinabile da setting ???
                         // al momento "fisso" se 5 minuti da ora predisposizione
-                        DateTime endPeriodo = DateTime.Now.Date.AddHours(ML.confReadInt("importStartHour")).AddMinutes(5); ;
+                        DateTime endPeriodo = DateTime.Now.Date.AddHours(ML.confReadInt("importStartHour")).AddMinutes(5);
 
                         // Any exception is swallowed and answ stays true, so a failed query blocks
                         // request creation rather than duplicating it.
@@ -211,7 +211,6 @@ namespace C2P_CronJob
         /// </summary>
         protected bool creaRichiesteImport()
         {            
-            DateTime cronOraStart = DateTime.Now.Date.AddHours(ML.confReadInt("importStartHour"));
             try
             {
                 // ORARIO ATTUALE (reale)
