@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # avvio di C2P su questa macchina: compila, avvia MariaDB e crea il database C2P dallo schema se manca,
 # installa i pacchetti front-end, avvia fastcgi-mono-server4 (/ = C2P/src, /C2PReport =
-# 004_C2PReport/src) dietro nginx su http://127.0.0.1:8080/ e il servizio di import.
+# C2P_Report/src) dietro nginx su http://127.0.0.1:8080/ e il servizio di import.
 # "scripts/start.sh stop" ferma quanto avviato.
 set -euo pipefail
 source "$(dirname "$0")/common.sh"
@@ -29,17 +29,17 @@ if [ "${C2P_NEWDB:-0}" = 1 ] || ! mysql -uroot -e "USE C2P" 2>/dev/null; then
     create_db C2P
 fi
 build_all
-mkdir -p "$RUN" "$DATA"/{import,archive,logs,pdf,mail,eventlog} "$ROOT"/C2P/src/temp "$ROOT"/004_C2PReport/src/temp
+mkdir -p "$RUN" "$DATA"/{import,archive,logs,pdf,mail,eventlog} "$ROOT"/C2P/src/temp "$ROOT"/C2P_Report/src/temp
 
 # pacchetti front-end del markup (non versionati)
-for site in C2P/src 004_C2PReport/src; do
+for site in C2P/src C2P_Report/src; do
     if [ ! -d "$ROOT/$site/node_modules/bootstrap" ]; then
         (cd "$ROOT/$site" && npm install --no-save --no-package-lock --silent bootstrap@3 jquery@3 jquery-ui@1 font-awesome@4 >/dev/null)
     fi
 done
 
 export MONO_IOMAP=all MONO_EVENTLOG_TYPE=local:$DATA/eventlog
-nohup fastcgi-mono-server4 "/applications=/:$ROOT/C2P/src,/C2PReport:$ROOT/004_C2PReport/src" \
+nohup fastcgi-mono-server4 "/applications=/:$ROOT/C2P/src,/C2PReport:$ROOT/C2P_Report/src" \
     /socket=tcp:127.0.0.1:9000 /logfile="$RUN/fastcgi.log" /printlog=false "/verbose=false" \
     --name="$RUN" > "$RUN/fastcgi.out" 2>&1 &
 
