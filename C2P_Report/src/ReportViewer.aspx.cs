@@ -94,9 +94,9 @@ namespace C2P_Report
 
                 #endregion
                 #region caricamento dati
-                DataTable dtVoc = new DataTable();
-                DataTable dtVocQSt = new DataTable();
-                DataTable dtMainData = new DataTable();
+                DataTable dtVoc;
+                DataTable dtVocQSt;
+                DataTable dtMainData;
                 dtVoc = selDataVoc.mgr.getVocabolarioByLemma(lingua, "C2P_prt1");
                 dtVocQSt = selDataVoc.mgr.getVocabolarioByLemma(lingua, "ST");
                 dtMainData = DtProxy.man.taPQuot.GetData(ticket, paramS);

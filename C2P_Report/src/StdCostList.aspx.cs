@@ -54,8 +54,8 @@ namespace C2P_Report
 
                 #region caricamento dati
 
-                DataTable dtVoc = new DataTable();
-                DataTable dtStdCost = new DataTable();
+                DataTable dtVoc;
+                DataTable dtStdCost;
                 dtVoc = selDataVoc.mgr.getVocabolarioByLemma(lingua, "C2P_prtCL");
                 dtStdCost = DtProxy.man.taSCL.getByDate(dataRif);
                 
